@@ -1,0 +1,4 @@
+using UnityEngine;
+
+
+public enum Direction {up, down, left, right, none};

@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class KeyOnTreasurBoxSelect : MonoBehaviour
+{
+
+    private SceneController sceneController;
+    private SpriteResolver spriteResolver;
+    private GameObject keyZoomed, keyInv;
+    private InventoryScript invScript;
+
+    void Start()
+    {
+        sceneController = Camera.main.GetComponent<SceneController>();
+        spriteResolver = sceneController.getSpriteResolver();
+        invScript = sceneController.getInventoryScript();
+        
+        keyZoomed = sceneController.getGameObject("key01Zoomed");
+        keyInv = sceneController.getGameObject("Key1Inv");
+        keyZoomed.SetActive(false);
+        // Starts hidden, so it can only be clicked after other code activates it.
+        this.gameObject.SetActive(false);
+        
+    }
+
+    void OnMouseDown()
+    {
+        // The zoomed key appears at the clicked spot before entering the inventory.
+        keyZoomed.transform.position = this.transform.position;
+        keyZoomed.SetActive(true);
+        invScript.AddToInventory(keyInv, keyZoomed);
+
+        this.gameObject.SetActive(false);
+    }
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Small red key. It starts hidden, so it must be activated elsewhere.
+/// </summary>
+public class RedKeySmall : MonoBehaviour {
+
+    private SceneController sceneController;
+    private SpriteResolver spriteResolver;
+    private GameObject key;
+    private GameObject keyInv;
+    private InventoryScript invScript;
+
+    // Use this for initialization
+    void Start ()
+    {
+        sceneController = Camera.main.GetComponent<SceneController>();
+        spriteResolver = sceneController.getSpriteResolver();
+        invScript = sceneController.getInventoryScript();
+        key = sceneController.getGameObject("RedKeyBig");
+        keyInv = sceneController.getGameObject("RedKeyInventory");
+        key.SetActive(false);
+        gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// Clicking swaps this small key for the big one and adds the key item to the inventory.
+    /// </summary>
+    private void OnMouseDown()
+    {
+        gameObject.SetActive(false);
+        key.SetActive(true);
+        invScript.AddToInventory(keyInv, key);
+    }
+
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class smallWoodenBox : MonoBehaviour
+{
+	private SceneController sceneController;
+
+	// Use this for initialization
+	void Start ()
+	{
+		sceneController = Camera.main.GetComponent<SceneController>();
+	}
+
+	void OnMouseDown() {
+		if (!sceneController.isPopupSet()){
+			// The shared box background goes first, then the wooden box, only when no popup is
+			// shown.
+			sceneController.showPopup ("BGForBox");
+			sceneController.showPopup ("WoodenBox");
+		}
+	}
+}
