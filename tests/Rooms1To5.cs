@@ -45,4 +45,57 @@ public class Rooms1To5 {
 		Assert.True(Host.Find("DoorOpened").activeSelf);
 		Assert.Equal("Scene2", Room.Leave("DoorOpened"));
 	}
+
+	// A finger at the given angle, 0.3 from an object's centre.
+	static Touch Finger(int id, GameObject around, float angle, TouchPhase phase) {
+		Vector2 at = (Vector2)around.transform.position + 0.3f * new Vector2(Mathf.Cos(angle * Mathf.Deg2Rad), Mathf.Sin(angle * Mathf.Deg2Rad));
+		return new Touch { fingerId = id, position = Camera.main.WorldToScreenPoint(at), phase = phase };
+	}
+
+	internal static void R2() {
+		GameObject zoom = Room.Add("S2BgForDoor");
+		zoom.AddComponent<DoorZoomScript>();
+		Room.Add("S2Lock2", -1, -0.3f, true, zoom).AddComponent<Lock2Script>();
+		Room.Add("Handle", 1, -0.3f, true, zoom).AddComponent<LeverScript>();
+		Room.Add("S2Wheel", 1, -0.3f, false, zoom);
+		Room.Add("S2Lock4", -1, 0.3f, false, zoom);
+		Room.Add("S2Lock5", 0.7f, 0.3f, false, zoom);
+		Room.Add("S2DoorClosed", 0, 0.9f, true).AddComponent<S2DoorClosedScript>();
+		Door("DoorOpened");
+	}
+
+	[Fact]
+	public void R2_LatchAndLever() {
+		SceneController scene = Room.Enter(2, R2);
+		Host.Tap("S2DoorClosed");
+		Host.Step();
+		GameObject latch = Host.Find("S2Lock2"), handle = Host.Find("Handle");
+		Transform bolt = Host.Find("S2Lock5").transform;
+		Touch held = Finger(0, latch, 173, TouchPhase.Stationary);
+		for (int turn = 0; turn < 2; turn++) {
+			if (turn == 1) {
+				Host.SetTouches(Finger(0, latch, 135, TouchPhase.Began));
+				Host.Step();
+				Host.SetTouches(Finger(0, latch, 173, TouchPhase.Moved));
+				Host.Step();
+			}
+			Host.SetTouches(held, Finger(1, handle, 90, TouchPhase.Began));
+			Host.Step();
+			for (int a = 85; a > -60; a -= 5) {
+				Host.SetTouches(held, Finger(1, handle, a, TouchPhase.Moved));
+				Host.Step();
+			}
+			Host.SetTouches(held, Finger(1, handle, -60, TouchPhase.Ended));
+			Host.Step();
+			if (turn == 0) {
+				Assert.Equal(0.7f, bolt.position.x, 3);
+			}
+		}
+		Host.SetTouches(Finger(0, latch, 173, TouchPhase.Ended));
+		Host.Wait(2.5f);
+		Assert.True(Room.Complete(scene));
+		Assert.False(Host.Find("S2BgForDoor").activeSelf);
+		Assert.True(Host.Find("DoorOpened").activeSelf);
+		Assert.Equal("Scene3", Room.Leave("DoorOpened"));
+	}
 }
