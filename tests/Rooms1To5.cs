@@ -98,4 +98,48 @@ public class Rooms1To5 {
 		Assert.True(Host.Find("DoorOpened").activeSelf);
 		Assert.Equal("Scene3", Room.Leave("DoorOpened"));
 	}
+
+	internal static void R3() {
+		GameObject bell = Room.Add("Bell", -1, 0, true);
+		bell.AddComponent<Rigidbody2D>();
+		bell.AddComponent<HingeJoint2D>();
+		bell.AddComponent<BellScript>();
+		for (int i = 1; i <= 5; i++) {
+			Room.Add("Chain" + i, -1, 0.2f * i).AddComponent<HingeJoint2D>();
+			if (i < 5) {
+				Room.Add("Cracked0" + i, 1);
+			}
+		}
+		Room.Add("Wall", 1, 0, true).tag = "Wall";
+		Door("WayToNextRoom", 1, 0);
+	}
+
+	// Drags the bell rightward for some frames; it swings into the wall at the speed the drag gave it, and stops.
+	static void Swing(GameObject bell, int frames) {
+		Rigidbody2D body = bell.GetComponent<Rigidbody2D>();
+		Host.Press(bell.transform.position);
+		Host.Step(frames + 1);
+		Host.Release();
+		Host.Step();
+		Host.Collide(bell, Host.Find("Wall"), body.velocity);
+		body.velocity = Vector2.zero;
+	}
+
+	[Fact]
+	public void R3_BellAndWall() {
+		SceneController scene = Room.Enter(3, R3);
+		GameObject bell = Host.Find("Bell");
+		Swing(bell, 2);
+		Swing(bell, 5);
+		Assert.False(Host.Find("Cracked01").activeSelf);
+		Swing(bell, 5);
+		Assert.True(Host.Find("Cracked01").activeSelf);
+		for (int i = 0; i < 8; i++) {
+			Swing(bell, 5);
+		}
+		Assert.True(Room.Complete(scene));
+		Assert.False(Host.Find("Wall").activeSelf);
+		Assert.False(Host.Find("Cracked04").activeSelf);
+		Assert.Equal("Scene4", Room.Leave("WayToNextRoom"));
+	}
 }
