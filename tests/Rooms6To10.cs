@@ -1,0 +1,78 @@
+using UnityEngine;
+using Xunit;
+
+public class Rooms6To10 {
+	static GameObject Small(string name, float x, float y, GameObject parent = null, float z = 0) {
+		GameObject go = Room.Add(name, x, y, true, parent);
+		go.transform.localScale = new Vector3(0.3f, 0.3f, 1);
+		go.transform.position = new Vector3(x, y, z);
+		return go;
+	}
+
+	// The open door (tapped to leave), under a room root that its zoom moves.
+	static GameObject Door(string closed, float x, float y) {
+		Room.Add("DoorOpened", x, y, true, Room.Add("Bg")).AddComponent<LoadNextLevelScript>();
+		return Room.Add(closed, x, y, true);
+	}
+
+	static void Item(string inv, string copy) {
+		Room.Add(inv, 2.08f, 0, true).AddComponent<InventorySelectScript>();
+		Room.Add(copy);
+	}
+
+	static void DragTo(GameObject part, Vector2 to, GameObject slot = null) {
+		Host.Press(part.transform.position);
+		Host.Step();
+		Host.Drag(to);
+		Host.Step();
+		if (slot != null) {
+			Host.Trigger(part, slot.GetComponent<Collider2D>());
+		}
+		Host.Release();
+		Host.Step();
+	}
+
+	[Fact]
+	public void R6_MaskConveyor() {
+		SceneController sc = Room.Enter(6, () => {
+			Door("DoorClosed", -1, 0).AddComponent<S6DoorClosed>();
+			Item("KeyToInv", "KeyZoomed");
+			GameObject bg = Room.Add("BGForMask", 0, 0);
+			GameObject parts = Room.Add("MaskParts", 0, 0, false, bg);
+			parts.AddComponent<MaskPartsMoveScript>();
+			for (int i = 1; i <= 10; i++) {
+				Small("Part" + i, -1.5f + (i - 1) * 0.8f, -0.8f, parts, -1).AddComponent<MaskPartScript>();
+				Small("Part" + i + "Blank", -2.25f + i * 0.4f, 0.6f, bg, -1);
+			}
+			Small("key", 1, -0.8f, parts, -1).AddComponent<S6KeyScript>();
+			Small("SmallMaskArea", 1, 0).AddComponent<SmallMaskAreaScript>();
+		});
+		Host.Tap("SmallMaskArea");
+		Assert.True(sc.isPopupSet());
+
+		GameObject part1 = Host.Find("Part1");
+		float home = part1.transform.position.x;
+		DragTo(part1, Host.Find("Part2Blank").transform.position, Host.Find("Part2Blank"));
+		Assert.Equal(home, part1.transform.position.x, 1);
+		for (int i = 1; i <= 10; i++) {
+			GameObject part = Host.Find("Part" + i), slot = Host.Find("Part" + i + "Blank");
+			while (part.transform.position.x > 2) {
+				Host.Step();
+			}
+			DragTo(part, slot.transform.position, slot);
+			Assert.Equal(slot.transform.position, part.transform.position);
+		}
+		GameObject key = Host.Find("key");
+		Assert.True(key.activeSelf);
+		Host.Tap(key.transform.position);
+		Host.Wait(3.5f);
+		Assert.False(sc.isPopupSet());
+		Assert.True(Host.Find("KeyToInv").activeSelf);
+
+		Host.Tap("KeyToInv");
+		Host.Tap("DoorClosed");
+		Assert.True(Room.Complete(sc));
+		Assert.True(Host.Find("DoorOpened").activeSelf);
+		Assert.Equal("Scene7", Room.Leave("DoorOpened"));
+	}
+}
