@@ -75,4 +75,60 @@ public class Rooms6To10 {
 		Assert.True(Host.Find("DoorOpened").activeSelf);
 		Assert.Equal("Scene7", Room.Leave("DoorOpened"));
 	}
+
+	static readonly float[] Col = { -0.581f, -0.228f, 0.125f }, Row = { 0.407f, 0.036f, -0.335f };
+
+	// A swipe on the tile shown at (row, col); the lock's own wrap spots set the 0.353 x 0.371 tiles.
+	static void Swipe(int r, int c, float dx, float dy, float wait = 0.6f) {
+		Host.Press(new Vector2(Col[c], Row[r]));
+		Host.Step();
+		Host.Drag(new Vector2(Col[c] + dx * 0.3f, Row[r] + dy * 0.3f));
+		Host.Step();
+		Host.Release();
+		Host.Step();
+		Host.Wait(wait);
+	}
+
+	[Fact]
+	public void R7_SlidingTileLock() {
+		SceneController sc = Room.Enter(7, () => {
+			Door("DoorClosed", -1.8f, -0.8f).AddComponent<S7DoorClosed>();
+			Room.Add("LockToDoor");
+			Item("LockToInv", "LockZoomed");
+			GameObject bg = Room.Add("BgForLock");
+			Room.Add("Mask", 0, 0, false, bg);
+			GameObject slide = Room.Add("LockSlide", 0, 0, false, bg);
+			slide.AddComponent<CubicImagesScript>();
+			for (int i = 0; i < 16; i++) {
+				GameObject icon = Room.Add("Icon" + (i + 1), -0.581f + i % 4 * 0.353f, 0.407f - i / 4 * 0.371f, true, slide);
+				icon.transform.localScale = new Vector3(0.353f, 0.371f, 1);
+				icon.AddComponent<CubicImageScript>();
+			}
+			Small("LockOnStage", 1.5f, -1).AddComponent<LockOnStageScript>();
+		});
+		Host.Tap("LockOnStage");
+		Assert.True(sc.isPopupSet());
+
+		Vector3 icon11 = Host.Find("Icon11").transform.position;
+		Swipe(0, 0, -1, 0, 0);
+		Swipe(2, 2, 0, -1);
+		Assert.Equal(icon11, Host.Find("Icon11").transform.position);
+		Swipe(0, 0, -1, 0);
+		Swipe(0, 1, 0, 1);
+		Swipe(2, 0, 1, 0);
+		Swipe(0, 0, 0, -1);
+		Swipe(0, 2, 0, -1);
+		Swipe(0, 0, 1, 0);
+		Swipe(0, 0, 0, 1);
+		Swipe(0, 0, 0, 1, 7);
+		Assert.False(sc.isPopupSet());
+		Assert.False(Host.Find("LockOnStage").activeSelf);
+
+		Host.Tap("LockToInv");
+		Host.Tap("DoorClosed");
+		Host.Wait(1);
+		Assert.True(Room.Complete(sc));
+		Assert.True(Host.Find("DoorOpened").activeSelf);
+		Assert.Equal("Scene8", Room.Leave("DoorOpened"));
+	}
 }
