@@ -131,4 +131,34 @@ public class Rooms6To10 {
 		Assert.True(Host.Find("DoorOpened").activeSelf);
 		Assert.Equal("Scene8", Room.Leave("DoorOpened"));
 	}
+
+	[Fact]
+	public void R8_BrickWall() {
+		SceneController sc = Room.Enter(8, () => {
+			Door("DoorClosed", -1.8f, 0.3f).AddComponent<S8DoorClosed>();
+			Item("S8KeyInv", "S8KeyZoomed");
+			for (int i = 16; i <= 23; i++) {
+				Small("Brick" + i, -1.5f + (i - 16) * 0.4f, -0.8f);
+			}
+			Small("S8Key", 0, 0.5f).AddComponent<S8KeyScript>();
+			Room.Add("Wall").AddComponent<MaskBrickScript>();
+		});
+		Host.Tap("DoorClosed");
+		Assert.False(Room.Complete(sc));
+		SpriteRenderer brick16 = Host.Find("Brick16").GetComponent<SpriteRenderer>(), brick23 = Host.Find("Brick23").GetComponent<SpriteRenderer>();
+		Host.Tap("Brick16");
+		Assert.True(!brick16.enabled && brick23.enabled);
+		Host.Tap("Brick16");
+		Assert.True(brick16.enabled && !brick23.enabled);
+		foreach (int i in new[] { 16, 18, 22, 23 }) {
+			Host.Tap("Brick" + i);
+		}
+		Host.Tap("S8Key");
+		Host.Wait(3);
+		Host.Tap("S8KeyInv");
+		Host.Tap("DoorClosed");
+		Assert.True(Room.Complete(sc));
+		Assert.True(Host.Find("DoorOpened").activeSelf);
+		Assert.Equal("Scene9", Room.Leave("DoorOpened"));
+	}
 }
