@@ -161,4 +161,40 @@ public class Rooms6To10 {
 		Assert.True(Host.Find("DoorOpened").activeSelf);
 		Assert.Equal("Scene9", Room.Leave("DoorOpened"));
 	}
+
+	[Fact]
+	public void R9_TwoShuffledFrames() {
+		Vector2[] slot = new Vector2[18];
+		SceneController sc = Room.Enter(9, () => {
+			Room.Add("FramePath", 0, -1.2f, true, Room.Add("Bg")).AddComponent<LoadNextLevelScript>();
+			Room.Add("Glass");
+			Room.Add("GlassBroken");
+			Room.Add("Glow");
+			for (int i = 0; i < 18; i++) {
+				slot[i] = new Vector2(-1.6f + i / 9 * 2.2f + i % 3 * 0.4f, 0.6f - i % 9 / 3 * 0.4f);
+				Small("Frame" + (i / 9 + 1) + "part" + (i % 9 + 1), slot[i].x, slot[i].y).AddComponent<FramePartScript>();
+			}
+			Room.Add("frames").AddComponent<FramePartsScript>();
+		});
+		GameObject part = Host.Find("Frame1part1");
+		Vector3 at = part.transform.position;
+		Host.Tap("Frame1part1");
+		Assert.True(Host.Find("Glow").activeSelf);
+		Host.Tap("Frame1part1");
+		Assert.False(Host.Find("Glow").activeSelf);
+		Assert.Equal(at, part.transform.position);
+
+		for (int i = 0; i < 18; i++) {
+			string name = "Frame" + (i / 9 + 1) + "part" + (i % 9 + 1);
+			if ((Vector2)Host.Find(name).transform.position != slot[i]) {
+				Host.Tap(slot[i]);
+				Host.Tap(name);
+			}
+		}
+		Assert.True(Host.Find("GlassBroken").activeSelf);
+		Host.Wait(7.5f);
+		Assert.True(Room.Complete(sc));
+		Assert.True(Host.Find("FramePath").activeSelf);
+		Assert.Equal("Scene10", Room.Leave("FramePath"));
+	}
 }
