@@ -1,0 +1,200 @@
+using UnityEngine;
+using Xunit;
+
+public class Rooms6To10 {
+	static GameObject Small(string name, float x, float y, GameObject parent = null, float z = 0) {
+		GameObject go = Room.Add(name, x, y, true, parent);
+		go.transform.localScale = new Vector3(0.3f, 0.3f, 1);
+		go.transform.position = new Vector3(x, y, z);
+		return go;
+	}
+
+	// The open door (tapped to leave), under a room root that its zoom moves.
+	static GameObject Door(string closed, float x, float y) {
+		Room.Add("DoorOpened", x, y, true, Room.Add("Bg")).AddComponent<LoadNextLevelScript>();
+		return Room.Add(closed, x, y, true);
+	}
+
+	static void Item(string inv, string copy) {
+		Room.Add(inv, 2.08f, 0, true).AddComponent<InventorySelectScript>();
+		Room.Add(copy);
+	}
+
+	static void DragTo(GameObject part, Vector2 to, GameObject slot = null) {
+		Host.Press(part.transform.position);
+		Host.Step();
+		Host.Drag(to);
+		Host.Step();
+		if (slot != null) {
+			Host.Trigger(part, slot.GetComponent<Collider2D>());
+		}
+		Host.Release();
+		Host.Step();
+	}
+
+	[Fact]
+	public void R6_MaskConveyor() {
+		SceneController sc = Room.Enter(6, () => {
+			Door("DoorClosed", -1, 0).AddComponent<S6DoorClosed>();
+			Item("KeyToInv", "KeyZoomed");
+			GameObject bg = Room.Add("BGForMask", 0, 0);
+			GameObject parts = Room.Add("MaskParts", 0, 0, false, bg);
+			parts.AddComponent<MaskPartsMoveScript>();
+			for (int i = 1; i <= 10; i++) {
+				Small("Part" + i, -1.5f + (i - 1) * 0.8f, -0.8f, parts, -1).AddComponent<MaskPartScript>();
+				Small("Part" + i + "Blank", -2.25f + i * 0.4f, 0.6f, bg, -1);
+			}
+			Small("key", 1, -0.8f, parts, -1).AddComponent<S6KeyScript>();
+			Small("SmallMaskArea", 1, 0).AddComponent<SmallMaskAreaScript>();
+		});
+		Host.Tap("SmallMaskArea");
+		Assert.True(sc.isPopupSet());
+
+		GameObject part1 = Host.Find("Part1");
+		float home = part1.transform.position.x;
+		DragTo(part1, Host.Find("Part2Blank").transform.position, Host.Find("Part2Blank"));
+		Assert.Equal(home, part1.transform.position.x, 1);
+		for (int i = 1; i <= 10; i++) {
+			GameObject part = Host.Find("Part" + i), slot = Host.Find("Part" + i + "Blank");
+			while (part.transform.position.x > 2) {
+				Host.Step();
+			}
+			DragTo(part, slot.transform.position, slot);
+			Assert.Equal(slot.transform.position, part.transform.position);
+		}
+		GameObject key = Host.Find("key");
+		Assert.True(key.activeSelf);
+		Host.Tap(key.transform.position);
+		Host.Wait(3.5f);
+		Assert.False(sc.isPopupSet());
+		Assert.True(Host.Find("KeyToInv").activeSelf);
+
+		Host.Tap("KeyToInv");
+		Host.Tap("DoorClosed");
+		Assert.True(Room.Complete(sc));
+		Assert.True(Host.Find("DoorOpened").activeSelf);
+		Assert.Equal("Scene7", Room.Leave("DoorOpened"));
+	}
+
+	static readonly float[] Col = { -0.581f, -0.228f, 0.125f }, Row = { 0.407f, 0.036f, -0.335f };
+
+	// A swipe on the tile shown at (row, col); the lock's own wrap spots set the 0.353 x 0.371 tiles.
+	static void Swipe(int r, int c, float dx, float dy, float wait = 0.6f) {
+		Host.Press(new Vector2(Col[c], Row[r]));
+		Host.Step();
+		Host.Drag(new Vector2(Col[c] + dx * 0.3f, Row[r] + dy * 0.3f));
+		Host.Step();
+		Host.Release();
+		Host.Step();
+		Host.Wait(wait);
+	}
+
+	[Fact]
+	public void R7_SlidingTileLock() {
+		SceneController sc = Room.Enter(7, () => {
+			Door("DoorClosed", -1.8f, -0.8f).AddComponent<S7DoorClosed>();
+			Room.Add("LockToDoor");
+			Item("LockToInv", "LockZoomed");
+			GameObject bg = Room.Add("BgForLock");
+			Room.Add("Mask", 0, 0, false, bg);
+			GameObject slide = Room.Add("LockSlide", 0, 0, false, bg);
+			slide.AddComponent<CubicImagesScript>();
+			for (int i = 0; i < 16; i++) {
+				GameObject icon = Room.Add("Icon" + (i + 1), -0.581f + i % 4 * 0.353f, 0.407f - i / 4 * 0.371f, true, slide);
+				icon.transform.localScale = new Vector3(0.353f, 0.371f, 1);
+				icon.AddComponent<CubicImageScript>();
+			}
+			Small("LockOnStage", 1.5f, -1).AddComponent<LockOnStageScript>();
+		});
+		Host.Tap("LockOnStage");
+		Assert.True(sc.isPopupSet());
+
+		Vector3 icon11 = Host.Find("Icon11").transform.position;
+		Swipe(0, 0, -1, 0, 0);
+		Swipe(2, 2, 0, -1);
+		Assert.Equal(icon11, Host.Find("Icon11").transform.position);
+		Swipe(0, 0, -1, 0);
+		Swipe(0, 1, 0, 1);
+		Swipe(2, 0, 1, 0);
+		Swipe(0, 0, 0, -1);
+		Swipe(0, 2, 0, -1);
+		Swipe(0, 0, 1, 0);
+		Swipe(0, 0, 0, 1);
+		Swipe(0, 0, 0, 1, 7);
+		Assert.False(sc.isPopupSet());
+		Assert.False(Host.Find("LockOnStage").activeSelf);
+
+		Host.Tap("LockToInv");
+		Host.Tap("DoorClosed");
+		Host.Wait(1);
+		Assert.True(Room.Complete(sc));
+		Assert.True(Host.Find("DoorOpened").activeSelf);
+		Assert.Equal("Scene8", Room.Leave("DoorOpened"));
+	}
+
+	[Fact]
+	public void R8_BrickWall() {
+		SceneController sc = Room.Enter(8, () => {
+			Door("DoorClosed", -1.8f, 0.3f).AddComponent<S8DoorClosed>();
+			Item("S8KeyInv", "S8KeyZoomed");
+			for (int i = 16; i <= 23; i++) {
+				Small("Brick" + i, -1.5f + (i - 16) * 0.4f, -0.8f);
+			}
+			Small("S8Key", 0, 0.5f).AddComponent<S8KeyScript>();
+			Room.Add("Wall").AddComponent<MaskBrickScript>();
+		});
+		Host.Tap("DoorClosed");
+		Assert.False(Room.Complete(sc));
+		SpriteRenderer brick16 = Host.Find("Brick16").GetComponent<SpriteRenderer>(), brick23 = Host.Find("Brick23").GetComponent<SpriteRenderer>();
+		Host.Tap("Brick16");
+		Assert.True(!brick16.enabled && brick23.enabled);
+		Host.Tap("Brick16");
+		Assert.True(brick16.enabled && !brick23.enabled);
+		foreach (int i in new[] { 16, 18, 22, 23 }) {
+			Host.Tap("Brick" + i);
+		}
+		Host.Tap("S8Key");
+		Host.Wait(3);
+		Host.Tap("S8KeyInv");
+		Host.Tap("DoorClosed");
+		Assert.True(Room.Complete(sc));
+		Assert.True(Host.Find("DoorOpened").activeSelf);
+		Assert.Equal("Scene9", Room.Leave("DoorOpened"));
+	}
+
+	[Fact]
+	public void R9_TwoShuffledFrames() {
+		Vector2[] slot = new Vector2[18];
+		SceneController sc = Room.Enter(9, () => {
+			Room.Add("FramePath", 0, -1.2f, true, Room.Add("Bg")).AddComponent<LoadNextLevelScript>();
+			Room.Add("Glass");
+			Room.Add("GlassBroken");
+			Room.Add("Glow");
+			for (int i = 0; i < 18; i++) {
+				slot[i] = new Vector2(-1.6f + i / 9 * 2.2f + i % 3 * 0.4f, 0.6f - i % 9 / 3 * 0.4f);
+				Small("Frame" + (i / 9 + 1) + "part" + (i % 9 + 1), slot[i].x, slot[i].y).AddComponent<FramePartScript>();
+			}
+			Room.Add("frames").AddComponent<FramePartsScript>();
+		});
+		GameObject part = Host.Find("Frame1part1");
+		Vector3 at = part.transform.position;
+		Host.Tap("Frame1part1");
+		Assert.True(Host.Find("Glow").activeSelf);
+		Host.Tap("Frame1part1");
+		Assert.False(Host.Find("Glow").activeSelf);
+		Assert.Equal(at, part.transform.position);
+
+		for (int i = 0; i < 18; i++) {
+			string name = "Frame" + (i / 9 + 1) + "part" + (i % 9 + 1);
+			if ((Vector2)Host.Find(name).transform.position != slot[i]) {
+				Host.Tap(slot[i]);
+				Host.Tap(name);
+			}
+		}
+		Assert.True(Host.Find("GlassBroken").activeSelf);
+		Host.Wait(7.5f);
+		Assert.True(Room.Complete(sc));
+		Assert.True(Host.Find("FramePath").activeSelf);
+		Assert.Equal("Scene10", Room.Leave("FramePath"));
+	}
+}
