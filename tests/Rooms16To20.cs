@@ -1,0 +1,121 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class Rooms16To20 {
+	// A tapped object with a small collider, so close neighbours stay apart.
+	static GameObject C(string name, float x, float y, GameObject parent = null) {
+		GameObject go = Room.Add(name, x, y, true, parent);
+		go.GetComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
+		return go;
+	}
+
+	static GameObject S(string name, GameObject parent = null) {
+		return Room.Add(name, 0, 0, false, parent);
+	}
+
+	// Items sit in the bar's column and are selected by a tap.
+	static void Items(params string[] names) {
+		foreach (string n in names) {
+			C(n, 2.08f, 0).AddComponent<InventorySelectScript>();
+		}
+	}
+
+	static void Pick(string name) {
+		Host.Tap(name);
+		Host.Wait(4);
+	}
+
+	static void Use(string item, string target) {
+		Host.Tap(item);
+		Host.Tap(target);
+	}
+
+	static void Drag(string name, Vector2 to) {
+		Host.Press(Host.Find(name).transform.position);
+		Host.Step();
+		Host.Drag(to);
+		Host.Step();
+		Host.Release();
+		Host.Step();
+	}
+
+	[Fact]
+	public void R16_GlobeGrillGateClock() {
+		SceneController scene = Room.Enter(16, () => {
+			C("smallClockArea", 0, -1.2f).AddComponent<smallClockArea>();
+			C("Globe", -1.5f, -0.5f).AddComponent<GlobeToLiftScript>();
+			C("keyInbreakedGlobe", -1.5f, -1.2f).AddComponent<keyInbreakedGlobe>();
+			C("WoodenPlankArea", -1, -1.2f).AddComponent<WoodenPlankArea>();
+			C("GrillPlankArea", -0.5f, -1.2f).AddComponent<GrillPlankArea>();
+			C("S17GrilDoor", 0.5f, 0.3f).AddComponent<GrillDoorScript>();
+			C("smallSculptureArea", 0.5f, -1.2f).AddComponent<smallSculptureArea>();
+			C("S17BoxClosed", 1, -1.2f).AddComponent<S17BoxClosed>();
+			C("S17CkeyInBox", 1.5f, -1.2f).AddComponent<S17CkeyInBox>();
+			foreach (string n in new[] { "Globebreaked", "S17KeyZoomed", "WoodenplankLocked", "WoodenplankOpened", "Plank", "WoodenPlankZoomed",
+				"WoodenPlankZoomed1", "WoodenPlankZoomed2", "HoldingStick", "HoldingStick1", "BreakingStick1", "BrokenStick", "Arrow",
+				"GreenStoneZoomed", "S17BoxOpened", "GreenStoneOnBox", "S17CKeyZoomed", "S17SecretWayDoor", "SecretGlow" }) S(n);
+			Items("S17KeyInv", "WoodenPlankInv", "WoodenPlank1Inv", "WoodenPlank2Inv", "GreenStoneInv", "S17CKeyInv");
+			GameObject sculptures = S("S17bgForSculpture");
+			sculptures.AddComponent<S17SculptureScript>();
+			for (int i = 0; i < 10; i++) {
+				C("S17Sculpture" + (i + 1), -1 + i % 5 * 0.5f, -i / 5 * 0.6f, sculptures);
+			}
+			S("SculptureGlow", sculptures);
+			C("GreenStone", 1.5f, 0, sculptures).AddComponent<GreenStone>();
+			GameObject clock = S("S17ClockZoomed");
+			clock.AddComponent<S17ClockScript>();
+			C("ClockLock", -1, 0, clock).AddComponent<clockLockScript>();
+			S("S17ClockDooropened", clock);
+			S("S17ClockDoor", clock);
+			C("S17ClockNeedle1", 0, 0, clock).AddComponent<ClockNeedleScript>();
+			C("S17ClockNeedle2", 1, 0, clock).AddComponent<ClockNeedleScript>();
+			GameObject door = C("DoorBg", 0, 0.6f, S("S17DoorWay"));
+			door.AddComponent<S17Door>();
+			door.SetActive(false);
+		});
+		Drag("Globe", new Vector2(-1.5f, 0.5f));
+		Host.Wait(2.5f);
+		Assert.True(Host.Find("Globe").activeSelf);
+		Drag("Globe", new Vector2(-1.5f, 0.6f));
+		Host.Wait(2.5f);
+		Assert.True(Host.Find("Globebreaked").activeSelf);
+		Pick("keyInbreakedGlobe");
+		Use("S17KeyInv", "WoodenPlankArea");
+		Pick("WoodenPlankArea");
+		Pick("WoodenPlankArea");
+		Pick("WoodenPlankArea");
+
+		Drag("S17GrilDoor", new Vector2(0.5f, 1.5f));
+		Use("WoodenPlankInv", "GrillPlankArea");
+		Use("WoodenPlank1Inv", "GrillPlankArea");
+		Use("WoodenPlank2Inv", "GrillPlankArea");
+		Assert.True(Host.Find("WoodenPlank2Inv").activeSelf);
+		Host.Wait(9);
+		Assert.True(Host.Find("smallClockArea").activeSelf);
+
+		Host.Tap("smallSculptureArea");
+		Host.Step();
+		Vector3[] slots = Enumerable.Range(0, 10).Select(i => new Vector3(-1 + i % 5 * 0.5f, -i / 5 * 0.6f, 0)).ToArray();
+		for (int k = 0; k < 10 && !Host.Find("GreenStone").activeSelf; k++) {
+			GameObject want = Host.Find("S17Sculpture" + (k + 1));
+			if (want.transform.position != slots[k]) {
+				Host.Tap(want.transform.position);
+				Host.Tap(slots[k]);
+			}
+		}
+		Pick("GreenStone");
+		Host.Tap("BackBtn");
+		Use("GreenStoneInv", "S17BoxClosed");
+		Pick("S17CkeyInBox");
+
+		Host.Tap("smallClockArea");
+		Use("S17CKeyInv", "ClockLock");
+		Drag("S17ClockNeedle1", new Vector2(0.5f * Mathf.Cos(127.5f * Mathf.Deg2Rad), 0.5f * Mathf.Sin(127.5f * Mathf.Deg2Rad)));
+		Drag("S17ClockNeedle2", new Vector2(1 + 0.5f * Mathf.Cos(175 * Mathf.Deg2Rad), 0.5f * Mathf.Sin(175 * Mathf.Deg2Rad)));
+		Host.Wait(2.5f);
+		Assert.True(Room.Complete(scene));
+		Assert.True(Host.Find("DoorBg").activeSelf);
+		Assert.Equal("Scene17", Room.Leave("DoorBg"));
+	}
+}
