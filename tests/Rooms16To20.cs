@@ -118,4 +118,86 @@ public class Rooms16To20 {
 		Assert.True(Host.Find("DoorBg").activeSelf);
 		Assert.Equal("Scene17", Room.Leave("DoorBg"));
 	}
+	[Fact]
+	public void R17_KnobBoxEyeBirdBricks() {
+		SceneController scene = Room.Enter(17, () => {
+			C("GlassBoxOpened", -2, -0.6f).AddComponent<GlassBoxOpenScript>();
+			C("GlassBox", -2, -0.6f).AddComponent<GlassBoxScript>();
+			C("hammer", -1.5f, -0.6f).AddComponent<hammerScript>();
+			C("smallWoodenBox", -1.5f, -1.2f).AddComponent<smallWoodenBox>();
+			C("smallEyeBox", -1, -1.2f).AddComponent<smallEyeBoxScript>();
+			C("smallBrick", -0.5f, -1.2f).AddComponent<smallBrickScript>();
+			C("smallKeyBox", 0, -1.2f).AddComponent<smallKeyBoxScript>();
+			C("smallDoor", 0.5f, -1.2f).AddComponent<smallDoorScript>();
+			C("Ladder", 1, -1.2f).AddComponent<LadderScript>();
+			C("Bird", 1.5f, -1.2f).AddComponent<BirdEyeScript>();
+			C("CoinInBird", 1.5f, -0.6f).AddComponent<CoinInBirdScript>();
+			foreach (string n in new[] { "HammerZoomed", "DoorOpened", "Woodenrode", "eye", "BirdLip01", "BirdLipOpened", "CoinZoomed",
+				"BGForBox", "PuzzleBg", "Candle" }) S(n);
+			Items("WoodenrodeInv", "EyeToInv", "CoinInv", "Coin1Inv", "S18keyToInv", "HammerToInv");
+			GameObject box = S("WoodenBox");
+			box.AddComponent<WoodenBoxScript>();
+			for (int i = 1; i <= 4; i++) {
+				C("knob" + i, -1 + i * 0.5f, -0.4f, box).AddComponent<knobScript>();
+			}
+			S("WRodeBoxClosed", box);
+			S("WRodeBoxOpened", box);
+			S("WoodenrodeZoomed", box);
+			C("WoodenrodeInBox", -1, 0.3f, box).AddComponent<WoodenRodScript>();
+			GameObject eyeBox = S("EyeBox");
+			C("EyeBoxClosed", -0.5f, 0.3f, eyeBox).AddComponent<EyeBox01Script>();
+			S("EyeBoxOpened", eyeBox);
+			C("EyeZoomed", 0, 0.3f, eyeBox).AddComponent<EyeZoomedScript>();
+			GameObject bricks = S("BricksBg");
+			bricks.AddComponent<BricksScript>();
+			for (int i = 1; i <= 5; i++) {
+				C("Brick" + i, -1.5f + i * 0.5f, 0.3f, bricks).AddComponent<BrickScript>();
+			}
+			S("BrickSpace", bricks);
+			S("CoinZoomed1", bricks);
+			C("CoinInBrick", 1.5f, 0.3f, bricks).AddComponent<CoinInBrickScript>();
+			GameObject keyBox = S("KeyBox");
+			C("KeyBoxClosed", -1, 0.3f, keyBox).AddComponent<KeyBoxClosedScript>();
+			foreach (string n in new[] { "KeyBoxOpened", "S18KeyZoomed", "CoinOnBox", "CoinOnBox2" }) S(n, keyBox);
+			C("S18Key", -0.5f, 0.3f, keyBox).AddComponent<S18KeyScript>();
+			GameObject door = S("BgForDoor");
+			C("DoorLock", 0, 0.3f, door).AddComponent<S18DoorLock>();
+			C("DoorOpenedZoomed", 0.5f, 0.3f, door).AddComponent<LoadNextLevelScript>();
+		});
+		Host.Tap("smallWoodenBox");
+		Drag("knob1", new Vector2(-0.5f, -0.42f));
+		Drag("knob2", new Vector2(0, -0.13f));
+		Drag("knob3", new Vector2(0.5f, -0.35f));
+		Drag("knob4", new Vector2(1, -0.25f));
+		Pick("WoodenrodeInBox");
+		Host.Tap("BackBtn");
+		Use("WoodenrodeInv", "Ladder");
+		Host.Tap("smallEyeBox");
+		Host.Tap("EyeBoxClosed");
+		Pick("EyeZoomed");
+		Host.Tap("BackBtn");
+		Use("EyeToInv", "Bird");
+		Pick("CoinInBird");
+
+		Host.Tap("smallBrick");
+		foreach (int i in new[] { 2, 1, 3, 4, 5 }) Host.Tap("Brick" + i);
+		Host.Wait(1.2f);
+		Assert.False(Host.Find("Brick2").GetComponent<SpriteRenderer>().enabled);
+		Assert.False(Host.Find("CoinInBrick").activeSelf);
+		foreach (int i in new[] { 1, 2, 3, 4, 5 }) Host.Tap("Brick" + i);
+		Host.Wait(1.2f);
+		Pick("CoinInBrick");
+		Host.Tap("BackBtn");
+
+		Host.Tap("smallKeyBox");
+		Use("CoinInv", "KeyBoxClosed");
+		Use("Coin1Inv", "KeyBoxClosed");
+		Pick("S18Key");
+		Host.Tap("BackBtn");
+		Host.Tap("smallDoor");
+		Use("S18keyToInv", "DoorLock");
+		Assert.True(Room.Complete(scene));
+		Assert.True(Host.Find("DoorOpenedZoomed").activeSelf);
+		Assert.Equal("Scene18", Room.Leave("DoorOpenedZoomed"));
+	}
 }
