@@ -16,6 +16,25 @@ public class Rooms26To31 {
 		With<LoadNextLevelScript>(Add(name, parent.transform.position.x, parent.transform.position.y, true, parent));
 	}
 
+	static void Pick(string name) {
+		Host.Tap(name);
+		Host.Wait(3);
+	}
+
+	static void Use(string item, string target) {
+		Host.Tap(item);
+		Host.Tap(target);
+	}
+
+	static void Drag(Vector2 from, Vector2 to) {
+		Host.Press(from);
+		Host.Step();
+		Host.Drag(to);
+		Host.Step();
+		Host.Release();
+		Host.Step();
+	}
+
 	[Fact]
 	public void R26_WaterWheelMirrorRay() {
 		SceneController sc = Enter(26, () => {
@@ -90,5 +109,87 @@ public class Rooms26To31 {
 		Host.Wait(3.2f);
 		Assert.True(Complete(sc));
 		Assert.Equal("Scene27", Leave("NextLevelDoor"));
+	}
+
+	[Fact]
+	public void R27_BirdsPendulumCanonMirror() {
+		SceneController sc = Enter(27, () => {
+			GameObject bg = Add("Bg");
+			With<smallBoxArea>(Add("smallBoxArea", -1.5f, -1, true));
+			With<S28BgScript>(bg);
+			Add("Mirror1");
+			foreach (string n in new[] { "BirdZoomed1", "BirdZoomed22", "SymbolZoomed", "ballZoomed", "MirrorZoomed", "DoorOpened02" }) Add(n);
+			foreach (string n in new[] { "BirdInv1", "BirdInv2", "MirrorInv", "SymbolInv", "BallInv", "StoneInv1", "StoneInv2", "StoneInv3" }) Inv(n);
+			for (int i = 0; i < 3; i++) Add("StoneZoomed" + (i + 1), -1.6f + 0.9f * i, 0, true);
+			With<birdInScene1>(Add("Bird1", -1.5f, 1, true));
+			With<birdInScene2>(Add("Bird2", -0.5f, 1, true));
+			With<smallBallArea>(Add("smallBallArea", 0.5f, 1, true));
+			With<smallCanonArea>(Add("smallCanonArea", -0.5f, -1, true));
+			With<smallTatooArea>(Add("smallTatooArea", 0.5f, -1, true));
+			With<smallDoorArea>(Add("smallDoorArea", 1.1f, 0, true, bg));
+			GameObject balls = Add("BS2BallsBg");
+			With<BS2BallsAreaScript>(Add("BallsArea", 0, 1, true, balls));
+			for (int i = 1; i <= 8; i++) Add("Ball" + i, 0, 0, false, balls);
+			GameObject box = Add("S28BoxBg1");
+			With<GemBoxScript>(box);
+			for (int i = 0; i < 8; i++) With<GemMoveScript>(Add("Gem" + (i + 1), -1.4f + 0.38f * i, -0.45f, true, box)).GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
+			foreach (string n in new[] { "BoxClosed", "BoxOpened", "OpenedCompartment" }) Add(n, 0, 0, false, box);
+			With<BirdOnBoxScript>(Add("BirdOnBox1", -1, 0.8f, true, box));
+			With<BirdOnBoxScript>(Add("BirdOnBox2", 0, 0.8f, true, box));
+			With<S28SymbolScript>(Add("Symbol", 1, 0.8f, true, box));
+			GameObject canon = Add("CanonBg");
+			Add("BallFromCanon", 0, 0.5f, true, canon);
+			With<BallFromCanon>(Host.Find("BallFromCanon"));
+			With<CanonSymbolScript>(Add("CanonSymbol", 0, 0.5f, true, canon));
+			GameObject tattoo = Add("TattooZoomed");
+			With<BallOnHeadScript>(Add("Head", 0, 0, true, tattoo));
+			Add("BallOnHead", 0, 0, false, tattoo);
+			Add("MirrorOntattoo", 0, 0, false, tattoo);
+			GameObject door = Add("DoorZoomed");
+			With<S28DoorClossed>(Add("DoorClossed", 0, 0, true, door));
+			for (int i = 1; i <= 3; i++) Add("StoneOnDoor" + i, 0, 0, false, door);
+			Add("DoorOpened", 0, 0, false, door);
+		});
+		Pick("Bird1");
+		Pick("Bird2");
+		Host.Tap("smallBallArea");
+		Host.Tap("BallsArea");
+		Host.Wait(1);
+		bool[] up = Enumerable.Range(1, 8).Select(i => Host.Find("Ball" + i).transform.eulerAngles.z > 180).ToArray();
+		Host.Tap("BackBtn");
+		Host.Tap("smallBoxArea");
+		for (int i = 0; i < 8; i++) {
+			Vector2 p = Host.Find("Gem" + (i + 1)).transform.position;
+			Drag(p, p + new Vector2(0, up[i] ? 0.2f : -0.2f));
+		}
+		Host.Wait(1.5f);
+		Use("BirdInv1", "BirdOnBox1");
+		Use("BirdInv2", "BirdOnBox2");
+		Pick("Symbol");
+		Host.Tap("BackBtn");
+		Host.Tap("smallCanonArea");
+		Use("SymbolInv", "CanonSymbol");
+		Host.Wait(1.5f);
+		Pick("BallFromCanon");
+		Host.Tap("BackBtn");
+		Host.Tap("smallTatooArea");
+		Use("BallInv", "Head");
+		Host.Wait(3);
+		Host.Tap("BackBtn");
+		Host.Tap("MirrorInv");
+		Host.Tap("smallDoorArea");
+		Assert.False(sc.isPopupSet());
+		for (int i = 0; i < 3; i++) {
+			Vector2 p = new Vector2(-1.3f + 0.9f * i, -0.2f);
+			Host.Drag(p);
+			Host.Step();
+			Host.Tap(p);
+		}
+		Host.Wait(3);
+		Host.Tap("smallDoorArea");
+		for (int i = 1; i <= 3; i++) Use("StoneInv" + i, "DoorClossed");
+		Assert.True(Complete(sc));
+		Host.Tap("BackBtn");
+		Assert.Equal("Scene28", Leave("smallDoorArea"));
 	}
 }
