@@ -1,0 +1,195 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Room;
+
+public class Rooms26To31 {
+	static T With<T>(GameObject go) where T : Component {
+		return go.AddComponent<T>();
+	}
+
+	static void Inv(string name) {
+		With<InventorySelectScript>(Add(name, 2.08f, 0, true));
+	}
+
+	static void Door(string name, GameObject parent) {
+		With<LoadNextLevelScript>(Add(name, parent.transform.position.x, parent.transform.position.y, true, parent));
+	}
+
+	static void Pick(string name) {
+		Host.Tap(name);
+		Host.Wait(3);
+	}
+
+	static void Use(string item, string target) {
+		Host.Tap(item);
+		Host.Tap(target);
+	}
+
+	static void Drag(Vector2 from, Vector2 to) {
+		Host.Press(from);
+		Host.Step();
+		Host.Drag(to);
+		Host.Step();
+		Host.Release();
+		Host.Step();
+	}
+
+	[Fact]
+	public void R26_WaterWheelMirrorRay() {
+		SceneController sc = Enter(26, () => {
+			With<PotLevelManager>(Add("SceneManager"));
+			With<ArrangePot>(Add("Pot_Manager"));
+			Add("BoxClosed", -2, -1, true);
+			With<LubricantBottel>(Add("LubricantInBox", -2, 0, true));
+			Add("LubricantZoomed");
+			Inv("Lubricant1");
+			foreach (string n in new[] { "Boxopened01", "Boxopened02", "Flower1", "Flower2", "WaterLevel", "S27Water1", "S27Water2", "PotParanet", "RayFromPot" }) Add(n);
+			Add("GateWallPopUp", -1, 1, true);
+			GameObject bg = Add("BG02");
+			With<WaterWheelManager>(Add("Wheel", 0, 0, true, bg));
+			Add("WheelTopPointRef", 0, 0.5f, false, bg);
+			foreach (string n in new[] { "ZoomedWater1", "ZoomedWatershade1", "ZoomedWatershade2" }) Add(n, 0, 0, false, bg);
+			Add("ObjectForPopsup1", -1.5f, -1.4f);
+			Add("PotShade", 1, -1);
+			for (int i = 1; i <= 11; i++) Add("PP" + i, 1, -1, true);
+			GameObject pot = Add("pot", 1, -1, true);
+			Add("RayFromMirrorToWall");
+			Add("MirrorRayEndObj", 1, -1, false, pot);
+			for (int i = 0; i < 7; i++) {
+				float a = (266 + 3 * i) * Mathf.Deg2Rad;
+				Add("WallBroken" + (i + 1), 1 - 1.14f * Mathf.Cos(a), -1 - 1.14f * Mathf.Sin(a));
+			}
+			Door("NextLevelDoor", Add("NextLevelBg"));
+		});
+		Host.Tap("BoxClosed");
+		Host.Tap("LubricantInBox");
+		Host.Wait(3);
+		Host.Tap("GateWallPopUp");
+		Host.Tap("Wheel");
+		Assert.True(Host.Find("Lubricant1").activeSelf);
+		Host.Tap("Lubricant1");
+		Host.Tap("Wheel");
+		Assert.False(Host.Find("Lubricant1") != null);
+		Host.Wait(3.1f);
+		Host.Press(new Vector2(0.4f, 0));
+		Host.Step();
+		for (int a = 0; a <= 1300; a += 20) {
+			Host.Drag(0.4f * new Vector2(Mathf.Cos(a * Mathf.Deg2Rad), Mathf.Sin(a * Mathf.Deg2Rad)));
+			Host.Step();
+		}
+		Host.Release();
+		Assert.True(Host.Find("ZoomedWater1").activeSelf);
+		Host.Tap("BackBtn");
+		Host.Step();
+		for (int i = 0; i < 11; i++) {
+			GameObject pp = Enumerable.Range(1, 11).Select(k => Host.Find("PP" + k)).Single(p => p.activeSelf && p.GetComponent<Collider2D>().enabled);
+			Host.Press(pp.transform.position);
+			Host.Step();
+			Host.Drag(new Vector2(1, -1.2f));
+			Host.Step();
+			Host.Release();
+			Host.Step();
+		}
+		Host.Wait(1.1f);
+		Host.Press(new Vector2(1, -1));
+		Host.Step();
+		Host.Drag(new Vector2(1.5f, -1));
+		Host.Step();
+		Host.Release();
+		Host.Wait(1.2f);
+		Host.Press(new Vector2(1, -1));
+		Host.Step();
+		for (int i = 1; i <= 30; i++) {
+			Host.Drag(new Vector2(1, -1 + i * 0.01f));
+			Host.Step();
+		}
+		Host.Release();
+		Assert.True(Host.Find("WallBroken7").activeSelf);
+		Host.Wait(3.2f);
+		Assert.True(Complete(sc));
+		Assert.Equal("Scene27", Leave("NextLevelDoor"));
+	}
+
+	[Fact]
+	public void R27_BirdsPendulumCanonMirror() {
+		SceneController sc = Enter(27, () => {
+			GameObject bg = Add("Bg");
+			With<smallBoxArea>(Add("smallBoxArea", -1.5f, -1, true));
+			With<S28BgScript>(bg);
+			Add("Mirror1");
+			foreach (string n in new[] { "BirdZoomed1", "BirdZoomed22", "SymbolZoomed", "ballZoomed", "MirrorZoomed", "DoorOpened02" }) Add(n);
+			foreach (string n in new[] { "BirdInv1", "BirdInv2", "MirrorInv", "SymbolInv", "BallInv", "StoneInv1", "StoneInv2", "StoneInv3" }) Inv(n);
+			for (int i = 0; i < 3; i++) Add("StoneZoomed" + (i + 1), -1.6f + 0.9f * i, 0, true);
+			With<birdInScene1>(Add("Bird1", -1.5f, 1, true));
+			With<birdInScene2>(Add("Bird2", -0.5f, 1, true));
+			With<smallBallArea>(Add("smallBallArea", 0.5f, 1, true));
+			With<smallCanonArea>(Add("smallCanonArea", -0.5f, -1, true));
+			With<smallTatooArea>(Add("smallTatooArea", 0.5f, -1, true));
+			With<smallDoorArea>(Add("smallDoorArea", 1.1f, 0, true, bg));
+			GameObject balls = Add("BS2BallsBg");
+			With<BS2BallsAreaScript>(Add("BallsArea", 0, 1, true, balls));
+			for (int i = 1; i <= 8; i++) Add("Ball" + i, 0, 0, false, balls);
+			GameObject box = Add("S28BoxBg1");
+			With<GemBoxScript>(box);
+			for (int i = 0; i < 8; i++) With<GemMoveScript>(Add("Gem" + (i + 1), -1.4f + 0.38f * i, -0.45f, true, box)).GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
+			foreach (string n in new[] { "BoxClosed", "BoxOpened", "OpenedCompartment" }) Add(n, 0, 0, false, box);
+			With<BirdOnBoxScript>(Add("BirdOnBox1", -1, 0.8f, true, box));
+			With<BirdOnBoxScript>(Add("BirdOnBox2", 0, 0.8f, true, box));
+			With<S28SymbolScript>(Add("Symbol", 1, 0.8f, true, box));
+			GameObject canon = Add("CanonBg");
+			Add("BallFromCanon", 0, 0.5f, true, canon);
+			With<BallFromCanon>(Host.Find("BallFromCanon"));
+			With<CanonSymbolScript>(Add("CanonSymbol", 0, 0.5f, true, canon));
+			GameObject tattoo = Add("TattooZoomed");
+			With<BallOnHeadScript>(Add("Head", 0, 0, true, tattoo));
+			Add("BallOnHead", 0, 0, false, tattoo);
+			Add("MirrorOntattoo", 0, 0, false, tattoo);
+			GameObject door = Add("DoorZoomed");
+			With<S28DoorClossed>(Add("DoorClossed", 0, 0, true, door));
+			for (int i = 1; i <= 3; i++) Add("StoneOnDoor" + i, 0, 0, false, door);
+			Add("DoorOpened", 0, 0, false, door);
+		});
+		Pick("Bird1");
+		Pick("Bird2");
+		Host.Tap("smallBallArea");
+		Host.Tap("BallsArea");
+		Host.Wait(1);
+		bool[] up = Enumerable.Range(1, 8).Select(i => Host.Find("Ball" + i).transform.eulerAngles.z > 180).ToArray();
+		Host.Tap("BackBtn");
+		Host.Tap("smallBoxArea");
+		for (int i = 0; i < 8; i++) {
+			Vector2 p = Host.Find("Gem" + (i + 1)).transform.position;
+			Drag(p, p + new Vector2(0, up[i] ? 0.2f : -0.2f));
+		}
+		Host.Wait(1.5f);
+		Use("BirdInv1", "BirdOnBox1");
+		Use("BirdInv2", "BirdOnBox2");
+		Pick("Symbol");
+		Host.Tap("BackBtn");
+		Host.Tap("smallCanonArea");
+		Use("SymbolInv", "CanonSymbol");
+		Host.Wait(1.5f);
+		Pick("BallFromCanon");
+		Host.Tap("BackBtn");
+		Host.Tap("smallTatooArea");
+		Use("BallInv", "Head");
+		Host.Wait(3);
+		Host.Tap("BackBtn");
+		Host.Tap("MirrorInv");
+		Host.Tap("smallDoorArea");
+		Assert.False(sc.isPopupSet());
+		for (int i = 0; i < 3; i++) {
+			Vector2 p = new Vector2(-1.3f + 0.9f * i, -0.2f);
+			Host.Drag(p);
+			Host.Step();
+			Host.Tap(p);
+		}
+		Host.Wait(3);
+		Host.Tap("smallDoorArea");
+		for (int i = 1; i <= 3; i++) Use("StoneInv" + i, "DoorClossed");
+		Assert.True(Complete(sc));
+		Host.Tap("BackBtn");
+		Assert.Equal("Scene28", Leave("smallDoorArea"));
+	}
+}
