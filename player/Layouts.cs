@@ -72,7 +72,8 @@ public static class Layouts {
 		B("BackBtn", menu);
 		GameObject games = O("GamesPanel");
 		games.AddComponent<AdsPanelScript>();
-		O("AdsIcons", games);
+		GameObject icons = O("AdsIcons", games);
+		foreach (string n in new[] { "EscapeGameGymEscape", "EscapeGameBankEscape" }) B(n, icons);
 		B("AdsClose", games);
 
 		GameObject panel = O("settingsPanel");

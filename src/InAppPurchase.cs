@@ -45,6 +45,7 @@ public class InAppPurchase : MonoBehaviour
 	{
 		if(pvi==InAppAssets.NO_ADS_LTVG)
 		{
+			updateInventory();
 			GameController.controller.runAdsPurchaseFlowComplete();
 		}
 		else
