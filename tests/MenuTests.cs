@@ -22,6 +22,13 @@ public class MenuTests {
 		return Host.Find("WtDig1").GetComponent<SpriteRenderer>().sprite.name;
 	}
 
+	// Enters a room as Room.Enter does, keeping the save folder for a restart.
+	static void Enter(string dir, int level) {
+		Play.Start(dir);
+		Camera.main.GetComponent<SceneController>().LoadLevel(level);
+		Host.Step(3);
+	}
+
 	static void Pause() {
 		GameController.controller.gameObject.SendMessage("OnApplicationPause");
 	}
@@ -109,9 +116,12 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J9_WalkthroughOfRooms1To10OpensAfterTheFullScreenAd() {
+	public void J9_WalkthroughOfRooms1To10OpensAfterTheFullScreenAdTheirHintsWithout() {
 		Room.Enter(10, () => { });
 		Host.Tap("QuestionBtn");
+		Host.Tap("HintBtn");
+		Assert.True(Shown("Hint0010"));
+		Assert.Equal(0, Count(FullAd));
 		Host.Tap("WalkthroughBtn");
 		Assert.Equal(new[] { FullAd, Video + "QMhndovO9n4" }, Host.Requests.Where(r => r == FullAd || r.StartsWith(Video)));
 	}
@@ -176,9 +186,7 @@ public class MenuTests {
 	[Fact]
 	public void J10_NoAdsBoughtTurnsTheBannerAndFullScreenAdsOffForGood() {
 		string dir = Directory.CreateTempSubdirectory().FullName;
-		Play.Start(dir);
-		Camera.main.GetComponent<SceneController>().LoadLevel(11);
-		Host.Step(3);
+		Enter(dir, 11);
 		Assert.True(Chartboost.bannerShown);
 		Host.Tap("QuestionBtn");
 		Host.Tap("BuyBtn");
@@ -198,9 +206,7 @@ public class MenuTests {
 		Assert.Equal(0, Count(FullAd));
 		Pause();
 
-		Play.Start(dir);
-		Camera.main.GetComponent<SceneController>().LoadLevel(12);
-		Host.Step(3);
+		Enter(dir, 12);
 		Assert.False(Chartboost.bannerShown);
 		Host.Tap("QuestionBtn");
 		Host.Tap("BuyBtn");
@@ -210,9 +216,7 @@ public class MenuTests {
 	[Fact]
 	public void J11_LikeAndShareGiveTheirRewardOnlyWhenDoneAndOnce() {
 		string dir = Directory.CreateTempSubdirectory().FullName;
-		Play.Start(dir);
-		Camera.main.GetComponent<SceneController>().LoadLevel(11);
-		Host.Step(3);
+		Enter(dir, 11);
 		Host.Tap("QuestionBtn");
 		Host.Tap("FBLike");
 		Host.Wait(1.5f);
