@@ -176,13 +176,15 @@ namespace UnityEngine
 
 		internal static void Load(string name)
 		{
+			if (!layouts.TryGetValue(name, out Action layout))
+			{
+				Console.Error.WriteLine("Scene '" + name + "' couldn't be loaded: it is not in the build.");
+				return;
+			}
 			foreach (GameObject g in objects.ToArray()) if (!g.destroyed && g.transform.par is null && !g.kept) DestroyNow(g);
 			Application.level = name;
-			if (layouts.TryGetValue(name, out Action layout))
-			{
-				inLayout = true;
-				try { layout(); } finally { inLayout = false; }
-			}
+			inLayout = true;
+			try { layout(); } finally { inLayout = false; }
 			AwakeAll();
 		}
 
