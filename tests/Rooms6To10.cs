@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -196,5 +197,83 @@ public class Rooms6To10 {
 		Assert.True(Room.Complete(sc));
 		Assert.True(Host.Find("FramePath").activeSelf);
 		Assert.Equal("Scene10", Room.Leave("FramePath"));
+	}
+
+	// The colour each gem's slot asks for (blue 0, green 1, red 2, yellow 3, white 4); gemN starts in slot N-1.
+	static readonly int[] GemColour = { 0, 1, 2, 3, 4, 1, 1, 1, 0, 0, 0, 2, 2, 2, 3, 3, 3, 4, 4, 4 };
+
+	static int GemAt(Vector2 p) {
+		for (int g = 0; ; g++) {
+			if ((Vector2)Host.Find("gem" + (g + 1)).transform.position == p) {
+				return g;
+			}
+		}
+	}
+
+	[Fact]
+	public void R10_GemBoardSymbolMaskShell() {
+		Vector2[] slot = new Vector2[20];
+		SceneController sc = Room.Enter(10, () => {
+			Door("DoorClossed", -2, -1).AddComponent<S10DoorClossed>();
+			Item("S10KeyInv", "keyZoom");
+			GameObject puzzle = Room.Add("PuzzleBg");
+			puzzle.AddComponent<S10PuzzleScript>();
+			Room.Add("gemGlow", 0, 0, false, puzzle);
+			for (int i = 0; i < 20; i++) {
+				slot[i] = new Vector2(-1.6f + i % 5 * 0.4f, 0.6f - i / 5 * 0.4f);
+				Small("gem" + (i + 1), slot[i].x, slot[i].y, puzzle);
+				if (i < 10) Room.Add("symbol" + (i + 11), -1.8f + i * 0.4f, -1, false, puzzle);
+			}
+			GameObject mask = Room.Add("MaskBG");
+			mask.AddComponent<S10MaskScript>();
+			for (int i = 1; i <= 10; i++) {
+				Small("symbol" + i, -2.2f + i * 0.4f, -0.2f, mask);
+				if (i <= 6) Room.Add("SymbolSelect" + i, 0, 0, false, mask);
+			}
+			Room.Add("keyshell01", 0, 0, false, mask);
+			Room.Add("eye", 0, 0, false, mask);
+			Small("key", 1.5f, 0.1f, mask).AddComponent<S10KeyScript>();
+			Small("keyshell02", 1.5f, 0.1f, mask, -1).AddComponent<keyshellScript>();
+			Small("SmallMask", 1.5f, -1.2f).AddComponent<S10SmallMask>();
+			Small("SmallBoard", 0.9f, -1.2f).AddComponent<S10SmallBoard>();
+		});
+		Host.Tap("SmallBoard");
+		for (int i = 0; i < 20; i++) {
+			if (GemColour[GemAt(slot[i])] != GemColour[i]) {
+				int j = i + 1;
+				while (GemColour[GemAt(slot[j])] != GemColour[i] || GemColour[j] == GemColour[i]) j++;
+				Host.Tap(slot[i]);
+				Host.Tap(slot[j]);
+			}
+		}
+		string[] shown = System.Array.FindAll(new[] { 11, 12, 13, 14, 15, 16, 17, 18, 19, 20 }, n => Host.Find("symbol" + n).activeSelf).Select(n => "symbol" + (n - 10)).ToArray();
+		Assert.Equal(6, shown.Length);
+		Host.Tap("BackBtn");
+		Host.Tap("SmallMask");
+
+		string wrong = Enumerable.Range(1, 10).Select(n => "symbol" + n).First(n => !shown.Contains(n));
+		foreach (string n in shown.Skip(1).Append(wrong)) Host.Tap(n);
+		Assert.True(Host.Find("SymbolSelect6").activeSelf);
+		Host.Wait(0.7f);
+		Assert.False(Host.Find("SymbolSelect6").activeSelf);
+		foreach (string n in shown) Host.Tap(n);
+		Assert.True(Host.Find("keyshell02").activeSelf);
+
+		GameObject shell = Host.Find("keyshell02");
+		Host.Press(shell.transform.position);
+		Host.Step();
+		Host.Drag(new Vector2(1.5f, -0.8f));
+		Host.Step();
+		Host.Release();
+		Host.Step();
+		Host.Wait(1);
+		Host.Tap("key");
+		Host.Wait(3);
+		Host.Tap("BackBtn");
+		Host.Tap("S10KeyInv");
+		Host.Tap("DoorClossed");
+		Assert.True(Room.Complete(sc));
+		Assert.True(Host.Find("DoorOpened").activeSelf);
+		Assert.Equal("Scene11", Room.Leave("DoorOpened"));
 	}
 }
