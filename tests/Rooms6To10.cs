@@ -53,7 +53,8 @@ public class Rooms6To10 {
 
 		GameObject part1 = Host.Find("Part1");
 		float home = part1.transform.position.x;
-		DragTo(part1, Host.Find("Part2Blank").transform.position, Host.Find("Part2Blank"));
+		GameObject wrong = Host.Find("Part2Blank");
+		DragTo(part1, wrong.transform.position, wrong);
 		Assert.Equal(home, part1.transform.position.x, 1);
 		for (int i = 1; i <= 10; i++) {
 			GameObject part = Host.Find("Part" + i), slot = Host.Find("Part" + i + "Blank");
@@ -246,7 +247,7 @@ public class Rooms6To10 {
 				Host.Tap(slot[j]);
 			}
 		}
-		string[] shown = System.Array.FindAll(new[] { 11, 12, 13, 14, 15, 16, 17, 18, 19, 20 }, n => Host.Find("symbol" + n).activeSelf).Select(n => "symbol" + (n - 10)).ToArray();
+		string[] shown = Enumerable.Range(1, 10).Where(n => Host.Find("symbol" + (n + 10)).activeSelf).Select(n => "symbol" + n).ToArray();
 		Assert.Equal(6, shown.Length);
 		Host.Tap("BackBtn");
 		Host.Tap("SmallMask");
@@ -259,13 +260,7 @@ public class Rooms6To10 {
 		foreach (string n in shown) Host.Tap(n);
 		Assert.True(Host.Find("keyshell02").activeSelf);
 
-		GameObject shell = Host.Find("keyshell02");
-		Host.Press(shell.transform.position);
-		Host.Step();
-		Host.Drag(new Vector2(1.5f, -0.8f));
-		Host.Step();
-		Host.Release();
-		Host.Step();
+		DragTo(Host.Find("keyshell02"), new Vector2(1.5f, -0.8f));
 		Host.Wait(1);
 		Host.Tap("key");
 		Host.Wait(3);
