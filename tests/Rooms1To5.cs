@@ -142,4 +142,83 @@ public class Rooms1To5 {
 		Assert.False(Host.Find("Cracked04").activeSelf);
 		Assert.Equal("Scene4", Room.Leave("WayToNextRoom"));
 	}
+
+	internal static void R4() {
+		Room.Add("Rod", -1.6f, -0.6f, true).AddComponent<S4Rod>();
+		Room.Add("RodeZoomed");
+		Item("Rode01");
+		Room.Add("Boxopened", -1.2f, 0.4f, true).AddComponent<Boxopened>();
+		GameObject box = Room.Add("BoxZoomed");
+		box.AddComponent<BoxZoomedScript>();
+		Room.Add("RodeArea", 0.5f, -1, true, box).AddComponent<RodeAreaScript>();
+		Room.Add("RodeToOpene", 0.5f, -1, true, box).AddComponent<RodToOpenScript>();
+		Room.Add("Boxtop02", 0.5f, 1, false, box);
+		Room.Add("BoxTop01", 0.5f, -0.6f, false, box);
+		Room.Add("BoxClosed", 0, 0, false, box);
+		for (int i = 1; i <= 38; i++) {
+			GameObject junk = Room.Add("Object" + i, -0.3f, 0.2f, true, box);
+			junk.transform.position += new Vector3(0, 0, -0.1f);
+			junk.AddComponent<BoxObjectScript>();
+		}
+		Room.Add("SwordZoomed", 0, 0, false, box);
+		Item("Sword01");
+		Room.Add("Sword", -0.3f, 0.2f, true, box).AddComponent<SwordInBox>();
+		Room.Add("DoorClosed", 0.9f, 0.6f, true).AddComponent<S4DoorClosed>();
+		Room.Add("Rope", 0.9f, -0.2f, true).AddComponent<smallDoorRope>();
+		foreach (string n in new[] { "RopeOnDoor1", "RopeOnDoor2", "Splash1", "Splash2" }) Room.Add(n, 0.9f, 0);
+		Door("DoorOpened", 0.9f, 0.6f);
+	}
+
+	// Presses at one point and drags through the others, a frame each, then lets go.
+	static void Stroke(params Vector2[] points) {
+		Host.Press(points[0]);
+		Host.Step();
+		foreach (Vector2 p in points) {
+			Host.Drag(p);
+			Host.Step();
+		}
+		Host.Release();
+		Host.Step();
+	}
+
+	// Turns the rod from angle 0 by steps of 2 degrees, 0.3 from its pivot.
+	static void TurnRod(Vector2 pivot, int toAngle) {
+		Vector2[] points = new Vector2[Mathf.Abs(toAngle) / 2 + 1];
+		for (int i = 0; i < points.Length; i++) {
+			float a = i * 2 * Mathf.Sign(toAngle) * Mathf.Deg2Rad;
+			points[i] = pivot + 0.3f * new Vector2(Mathf.Cos(a), Mathf.Sin(a));
+		}
+		Stroke(points);
+	}
+
+	[Fact]
+	public void R4_RodJunkBoxAndRope() {
+		SceneController scene = Room.Enter(4, R4);
+		Host.Tap("Rod");
+		Host.Wait(2.5f);
+		Host.Tap("Rode01");
+		Host.Tap("Rope");
+		Assert.True(Host.Find("Rode01").activeSelf);
+		Host.Tap("Boxopened");
+		Host.Tap("RodeArea");
+		Host.Step();
+		Vector2 pivot = Host.Find("RodeToOpene").transform.position;
+		TurnRod(pivot, 30);
+		TurnRod(pivot, -30);
+		Host.Wait(1.5f);
+		Assert.True(Host.Find("Boxopened").GetComponent<SpriteRenderer>().enabled);
+		for (int i = 0; i < 38; i++) {
+			Stroke(new Vector2(-0.3f, 0.2f), new Vector2(-1.8f, 0.2f));
+		}
+		Host.Tap("Sword");
+		Host.Wait(2.5f);
+		Host.Tap("BackBtn");
+		Assert.False(scene.isPopupSet());
+		Host.Tap("Sword01");
+		Host.Tap("Rope");
+		Host.Wait(2.5f);
+		Assert.True(Room.Complete(scene));
+		Assert.True(Host.Find("DoorOpened").activeSelf);
+		Assert.Equal("Scene5", Room.Leave("DoorOpened"));
+	}
 }
