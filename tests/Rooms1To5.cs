@@ -221,4 +221,45 @@ public class Rooms1To5 {
 		Assert.True(Host.Find("DoorOpened").activeSelf);
 		Assert.Equal("Scene5", Room.Leave("DoorOpened"));
 	}
+
+	internal static void R5() {
+		Room.Add("S5Bg", 0, -1.4f).AddComponent<WheelScript>();
+		Room.Add("Pot1", -0.8f, -0.2f, true).AddComponent<PotScript>();
+		Room.Add("pot2", 0.8f, -0.2f, true).AddComponent<PotScript>();
+		foreach (string n in new[] { "pot3", "pot4", "PP1" }) Room.Add(n, -0.8f, -0.4f);
+		foreach (string n in new[] { "pot5", "pot6", "PP8" }) Room.Add(n, 0.8f, -0.4f);
+		Room.Add("S5Key", 0, -1.1f, true).AddComponent<S5KeyScript>();
+		Room.Add("S5keyZoomed");
+		Item("S5KeyInv");
+		Room.Add("Gem008", 0, -1.1f);
+		Room.Add("S1DoorClosed", 0, 0.9f, true).AddComponent<S5DoorClosed>();
+		Door("doorOpen");
+	}
+
+	// Lifts a pot by some height and lets it go.
+	static void Lift(string pot, float height) {
+		Vector2 at = Host.Find(pot).transform.position;
+		Stroke(at, at + new Vector2(0, height));
+		Host.Wait(1.1f);
+	}
+
+	[Fact]
+	public void R5_BreakingPots() {
+		SceneController scene = Room.Enter(5, R5);
+		Lift("Pot1", 0.3f);
+		Assert.True(Host.Find("Pot1").GetComponent<SpriteRenderer>().enabled);
+		Assert.Equal(-0.2f, Host.Find("Pot1").transform.position.y, 3);
+		for (int i = 0; i < 3; i++) {
+			Lift("Pot1", 1.2f);
+			Lift("pot2", 1.2f);
+		}
+		Assert.True(Host.Find("PP1").activeSelf && Host.Find("PP8").activeSelf);
+		Host.Tap("S5Key");
+		Host.Wait(2.5f);
+		Host.Tap("S5KeyInv");
+		Host.Tap("S1DoorClosed");
+		Assert.True(Room.Complete(scene));
+		Assert.True(Host.Find("doorOpen").activeSelf);
+		Assert.Equal("Scene6", Room.Leave("doorOpen"));
+	}
 }
