@@ -52,7 +52,7 @@ public class Rooms1To5 {
 		return new Touch { fingerId = id, position = Camera.main.WorldToScreenPoint(at), phase = phase };
 	}
 
-	internal static void R2() {
+	static void R2() {
 		GameObject zoom = Room.Add("S2BgForDoor");
 		zoom.AddComponent<DoorZoomScript>();
 		Room.Add("S2Lock2", -1, -0.3f, true, zoom).AddComponent<Lock2Script>();
@@ -99,7 +99,7 @@ public class Rooms1To5 {
 		Assert.Equal("Scene3", Room.Leave("DoorOpened"));
 	}
 
-	internal static void R3() {
+	static void R3() {
 		GameObject bell = Room.Add("Bell", -1, 0, true);
 		bell.AddComponent<Rigidbody2D>();
 		bell.AddComponent<HingeJoint2D>();
@@ -143,7 +143,7 @@ public class Rooms1To5 {
 		Assert.Equal("Scene4", Room.Leave("WayToNextRoom"));
 	}
 
-	internal static void R4() {
+	static void R4() {
 		Room.Add("Rod", -1.6f, -0.6f, true).AddComponent<S4Rod>();
 		Room.Add("RodeZoomed");
 		Item("Rode01");
@@ -222,7 +222,7 @@ public class Rooms1To5 {
 		Assert.Equal("Scene5", Room.Leave("DoorOpened"));
 	}
 
-	internal static void R5() {
+	static void R5() {
 		Room.Add("S5Bg", 0, -1.4f).AddComponent<WheelScript>();
 		Room.Add("Pot1", -0.8f, -0.2f, true).AddComponent<PotScript>();
 		Room.Add("pot2", 0.8f, -0.2f, true).AddComponent<PotScript>();
