@@ -52,7 +52,7 @@ public class Rooms1To5 {
 		return new Touch { fingerId = id, position = Camera.main.WorldToScreenPoint(at), phase = phase };
 	}
 
-	internal static void R2() {
+	static void R2() {
 		GameObject zoom = Room.Add("S2BgForDoor");
 		zoom.AddComponent<DoorZoomScript>();
 		Room.Add("S2Lock2", -1, -0.3f, true, zoom).AddComponent<Lock2Script>();
@@ -99,7 +99,7 @@ public class Rooms1To5 {
 		Assert.Equal("Scene3", Room.Leave("DoorOpened"));
 	}
 
-	internal static void R3() {
+	static void R3() {
 		GameObject bell = Room.Add("Bell", -1, 0, true);
 		bell.AddComponent<Rigidbody2D>();
 		bell.AddComponent<HingeJoint2D>();
@@ -141,5 +141,125 @@ public class Rooms1To5 {
 		Assert.False(Host.Find("Wall").activeSelf);
 		Assert.False(Host.Find("Cracked04").activeSelf);
 		Assert.Equal("Scene4", Room.Leave("WayToNextRoom"));
+	}
+
+	static void R4() {
+		Room.Add("Rod", -1.6f, -0.6f, true).AddComponent<S4Rod>();
+		Room.Add("RodeZoomed");
+		Item("Rode01");
+		Room.Add("Boxopened", -1.2f, 0.4f, true).AddComponent<Boxopened>();
+		GameObject box = Room.Add("BoxZoomed");
+		box.AddComponent<BoxZoomedScript>();
+		Room.Add("RodeArea", 0.5f, -1, true, box).AddComponent<RodeAreaScript>();
+		Room.Add("RodeToOpene", 0.5f, -1, true, box).AddComponent<RodToOpenScript>();
+		Room.Add("Boxtop02", 0.5f, 1, false, box);
+		Room.Add("BoxTop01", 0.5f, -0.6f, false, box);
+		Room.Add("BoxClosed", 0, 0, false, box);
+		for (int i = 1; i <= 38; i++) {
+			GameObject junk = Room.Add("Object" + i, -0.3f, 0.2f, true, box);
+			junk.transform.position += new Vector3(0, 0, -0.1f);
+			junk.AddComponent<BoxObjectScript>();
+		}
+		Room.Add("SwordZoomed", 0, 0, false, box);
+		Item("Sword01");
+		Room.Add("Sword", -0.3f, 0.2f, true, box).AddComponent<SwordInBox>();
+		Room.Add("DoorClosed", 0.9f, 0.6f, true).AddComponent<S4DoorClosed>();
+		Room.Add("Rope", 0.9f, -0.2f, true).AddComponent<smallDoorRope>();
+		foreach (string n in new[] { "RopeOnDoor1", "RopeOnDoor2", "Splash1", "Splash2" }) Room.Add(n, 0.9f, 0);
+		Door("DoorOpened", 0.9f, 0.6f);
+	}
+
+	// Presses at one point and drags through the others, a frame each, then lets go.
+	static void Stroke(params Vector2[] points) {
+		Host.Press(points[0]);
+		Host.Step();
+		foreach (Vector2 p in points) {
+			Host.Drag(p);
+			Host.Step();
+		}
+		Host.Release();
+		Host.Step();
+	}
+
+	// Turns the rod from angle 0 by steps of 2 degrees, 0.3 from its pivot.
+	static void TurnRod(Vector2 pivot, int toAngle) {
+		Vector2[] points = new Vector2[Mathf.Abs(toAngle) / 2 + 1];
+		for (int i = 0; i < points.Length; i++) {
+			float a = i * 2 * Mathf.Sign(toAngle) * Mathf.Deg2Rad;
+			points[i] = pivot + 0.3f * new Vector2(Mathf.Cos(a), Mathf.Sin(a));
+		}
+		Stroke(points);
+	}
+
+	[Fact]
+	public void R4_RodJunkBoxAndRope() {
+		SceneController scene = Room.Enter(4, R4);
+		Host.Tap("Rod");
+		Host.Wait(2.5f);
+		Host.Tap("Rode01");
+		Host.Tap("Rope");
+		Assert.True(Host.Find("Rode01").activeSelf);
+		Host.Tap("Boxopened");
+		Host.Tap("RodeArea");
+		Host.Step();
+		Vector2 pivot = Host.Find("RodeToOpene").transform.position;
+		TurnRod(pivot, 30);
+		TurnRod(pivot, -30);
+		Host.Wait(1.5f);
+		Assert.True(Host.Find("Boxopened").GetComponent<SpriteRenderer>().enabled);
+		for (int i = 0; i < 38; i++) {
+			Stroke(new Vector2(-0.3f, 0.2f), new Vector2(-1.8f, 0.2f));
+		}
+		Host.Tap("Sword");
+		Host.Wait(2.5f);
+		Host.Tap("BackBtn");
+		Assert.False(scene.isPopupSet());
+		Host.Tap("Sword01");
+		Host.Tap("Rope");
+		Host.Wait(2.5f);
+		Assert.True(Room.Complete(scene));
+		Assert.True(Host.Find("DoorOpened").activeSelf);
+		Assert.Equal("Scene5", Room.Leave("DoorOpened"));
+	}
+
+	static void R5() {
+		Room.Add("S5Bg", 0, -1.4f).AddComponent<WheelScript>();
+		Room.Add("Pot1", -0.8f, -0.2f, true).AddComponent<PotScript>();
+		Room.Add("pot2", 0.8f, -0.2f, true).AddComponent<PotScript>();
+		foreach (string n in new[] { "pot3", "pot4", "PP1" }) Room.Add(n, -0.8f, -0.4f);
+		foreach (string n in new[] { "pot5", "pot6", "PP8" }) Room.Add(n, 0.8f, -0.4f);
+		Room.Add("S5Key", 0, -1.1f, true).AddComponent<S5KeyScript>();
+		Room.Add("S5keyZoomed");
+		Item("S5KeyInv");
+		Room.Add("Gem008", 0, -1.1f);
+		Room.Add("S1DoorClosed", 0, 0.9f, true).AddComponent<S5DoorClosed>();
+		Door("doorOpen");
+	}
+
+	// Lifts a pot by some height and lets it go.
+	static void Lift(string pot, float height) {
+		Vector2 at = Host.Find(pot).transform.position;
+		Stroke(at, at + new Vector2(0, height));
+		Host.Wait(1.1f);
+	}
+
+	[Fact]
+	public void R5_BreakingPots() {
+		SceneController scene = Room.Enter(5, R5);
+		Lift("Pot1", 0.3f);
+		Assert.True(Host.Find("Pot1").GetComponent<SpriteRenderer>().enabled);
+		Assert.Equal(-0.2f, Host.Find("Pot1").transform.position.y, 3);
+		for (int i = 0; i < 3; i++) {
+			Lift("Pot1", 1.2f);
+			Lift("pot2", 1.2f);
+		}
+		Assert.True(Host.Find("PP1").activeSelf && Host.Find("PP8").activeSelf);
+		Host.Tap("S5Key");
+		Host.Wait(2.5f);
+		Host.Tap("S5KeyInv");
+		Host.Tap("S1DoorClosed");
+		Assert.True(Room.Complete(scene));
+		Assert.True(Host.Find("doorOpen").activeSelf);
+		Assert.Equal("Scene6", Room.Leave("doorOpen"));
 	}
 }
