@@ -54,6 +54,7 @@ public class WheelScript : MonoBehaviour {
         // Picks which of Pot1 or pot2 holds the key.
         randPot= potnm[Random.Range(0, potnm.Length)];
          xVal = spriteResolver.convertWidth(0.02f);
+        StartCoroutine (rotateWheel ());
     }    
     
     IEnumerator rotateWheel ()
