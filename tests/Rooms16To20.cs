@@ -118,6 +118,7 @@ public class Rooms16To20 {
 		Assert.True(Host.Find("DoorBg").activeSelf);
 		Assert.Equal("Scene17", Room.Leave("DoorBg"));
 	}
+
 	[Fact]
 	public void R17_KnobBoxEyeBirdBricks() {
 		SceneController scene = Room.Enter(17, () => {
@@ -199,5 +200,67 @@ public class Rooms16To20 {
 		Assert.True(Room.Complete(scene));
 		Assert.True(Host.Find("DoorOpenedZoomed").activeSelf);
 		Assert.Equal("Scene18", Room.Leave("DoorOpenedZoomed"));
+	}
+
+	static readonly string[] parts = { "Head", "Body", "Cloth", "Lefthand", "Righthand", "Leftleg", "Rightleg" };
+
+	static Vector2 Cell(int i) {
+		return new Vector2(i % 8 * 0.354f - (i / 8 % 2 == 0 ? 1.506f : 1.316f), 1.058f - i / 8 * 0.376f);
+	}
+
+	[Fact]
+	public void R18_CoinBoardSculpturesShield() {
+		SceneController scene = Room.Enter(18, () => {
+			C("smallSculpture", -1, -1.4f).AddComponent<smallSculpture>();
+			C("smallBoard", -0.5f, -1.4f).AddComponent<smallBoard>();
+			C("shield", 0, -1.4f).AddComponent<shieldAreaScript>();
+			foreach (string n in new[] { "S19Door1", "S19Door2", "S19Sword1", "S19Sword2", "S19SwordZoomed", "S19SwordZoomed1", "Scroll1" }) S(n);
+			C("DoorOpened", 0.5f, -1.4f, S("S19DoorWay")).AddComponent<LoadNextLevelScript>();
+			Items("S19SwordInv", "S19Sword1Inv");
+			GameObject board = S("S19ActivityBg1");
+			board.AddComponent<BoardGameScript>();
+			int[] start = { 11, 19, 20, 26, 27, 28, 34, 35, 36, 37 };
+			for (int i = 0; i < 10; i++) {
+				C("S19Coin" + (i + 1), Cell(start[i]).x, Cell(start[i]).y, board).GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
+			}
+			S("S19CoinGlow", board);
+			GameObject sculptures = S("S19ActivityBg2");
+			sculptures.AddComponent<SculpturesScript>();
+			for (int i = 0; i < 21; i++) {
+				string n = parts[i % 7] + (i / 7 + 1);
+				C(n, -1.5f + i % 7 * 0.5f, 0.6f - i / 7 * 0.5f, sculptures).AddComponent<SculpturePartScript>();
+				S(n == "Cloth3" || n == "Righthand3" ? n + "GLow" : n + "Glow", sculptures);
+			}
+		});
+		Host.Tap("smallBoard");
+		foreach ((int coin, int cell) in new[] { (1, 18), (7, 21), (10, 44) }) {
+			Host.Tap("S19Coin" + coin);
+			Host.Tap(Cell(cell));
+		}
+		Assert.True(Cell(11) == (Vector2)Host.Find("S19Coin1").transform.position);
+		foreach ((int coin, int cell) in new[] { (1, 18), (7, 21), (10, 43) }) {
+			Host.Tap("S19Coin" + coin);
+			Host.Tap(Cell(cell));
+		}
+		Host.Wait(4);
+		Host.Tap("BackBtn");
+
+		Host.Tap("smallSculpture");
+		Use("Body1", "Body2");
+		for (int i = 0; i < 21; i++) {
+			Vector2 slot = new Vector2(-1.5f + i % 7 * 0.5f, 0.6f - i / 7 * 0.5f);
+			if ((Vector2)Host.Find(parts[i % 7] + (i / 7 + 1)).transform.position != slot) {
+				Host.Tap(parts[i % 7] + (i / 7 + 1));
+				Host.Tap(slot);
+			}
+		}
+		Host.Wait(4);
+		Host.Tap("BackBtn");
+		Use("S19SwordInv", "shield");
+		Use("S19Sword1Inv", "shield");
+		Assert.True(Room.Complete(scene));
+		Host.Wait(4.5f);
+		Assert.True(Host.Find("DoorOpened").activeSelf);
+		Assert.Equal("Scene19", Room.Leave("DoorOpened"));
 	}
 }
