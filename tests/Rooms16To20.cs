@@ -4,9 +4,9 @@ using Xunit;
 
 public class Rooms16To20 {
 	// A tapped object with a small collider, so close neighbours stay apart.
-	static GameObject C(string name, float x, float y, GameObject parent = null) {
+	static GameObject C(string name, float x, float y, GameObject parent = null, float size = 0.5f) {
 		GameObject go = Room.Add(name, x, y, true, parent);
-		go.GetComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
+		go.GetComponent<BoxCollider2D>().size = new Vector2(size, size);
 		return go;
 	}
 
@@ -221,7 +221,7 @@ public class Rooms16To20 {
 			board.AddComponent<BoardGameScript>();
 			int[] start = { 11, 19, 20, 26, 27, 28, 34, 35, 36, 37 };
 			for (int i = 0; i < 10; i++) {
-				C("S19Coin" + (i + 1), Cell(start[i]).x, Cell(start[i]).y, board).GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
+				C("S19Coin" + (i + 1), Cell(start[i]).x, Cell(start[i]).y, board, 0.3f);
 			}
 			S("S19CoinGlow", board);
 			GameObject sculptures = S("S19ActivityBg2");
@@ -262,5 +262,100 @@ public class Rooms16To20 {
 		Host.Wait(4.5f);
 		Assert.True(Host.Find("DoorOpened").activeSelf);
 		Assert.Equal("Scene19", Room.Leave("DoorOpened"));
+	}
+
+	[Fact]
+	public void R19_CatapultColourCode() {
+		GameObject[][] bars = new GameObject[6][];
+		SceneController scene = Room.Enter(19, () => {
+			C("PanelInventory", 2.08f, 0).AddComponent<InventorySelectColorHint>();
+			Items("StoneInv", "RopeInv", "Weapon1Inv", "S20keyInv");
+			S("CatapultLevel").AddComponent<CatapultLevelmanager>();
+			GameObject pivot = Room.Add("CatapultHandPivot", 1, -0.3f, false, C("Catapult", 1, -0.8f));
+			Room.Add("StonePosition", 1, 0.2f, false, pivot);
+			C("CatapultHand", 1, -0.05f, pivot);
+			GameObject stone = C("Stone", -1, -0.71f);
+			stone.AddComponent<Rigidbody2D>().isKinematic = true;
+			stone.AddComponent<Stone>();
+			S("CatapultManager").AddComponent<CatapultManager>();
+			C("GlassBreaked", -1.8f, 0.7f).AddComponent<GlassBrokenpopUp>();
+			C("Rope", -0.5f, -1.2f).AddComponent<RopeSelect>();
+			C("Tattoo1", 0, -1.2f).AddComponent<TatooPopUp>();
+			C("Bottle", 0.5f, -1.2f).AddComponent<ColorBottlePopUp>();
+			C("DoorClosed", -1.5f, -1.2f).AddComponent<DoorClosedTwenty>();
+			C("DoorOpend", -1.5f, -1.2f, S("DoorWay")).AddComponent<LoadNextLevelScript>();
+			foreach (string n in new[] { "S20Rope", "StoneZoomed", "RopeZoomed", "Tattoo2" }) S(n);
+			GameObject box = S("BgForBox");
+			box.AddComponent<AxeInBoxManager>();
+			C("Scene20Box01", 0, 0.3f, box);
+			C("WeaponInBox", 0.5f, 0.3f, box).AddComponent<WeaponSelect>();
+			foreach (string n in new[] { "Scene20BoxOpenedFront", "Scene20BoxOpenedBack", "WeaponZoomed" }) S(n, box);
+			GameObject tattoo = S("BGForTattoo");
+			tattoo.AddComponent<TatooManager>();
+			C("TattooZoomed1", 0, 0.3f, tattoo);
+			C("ColorPanel", 0.5f, 0.3f, S("TattooZoomed2", tattoo)).AddComponent<ColorHintPannelSelect>();
+			S("PanelInventoryGlow", tattoo);
+			GameObject panel = S("HintPannel");
+			ColorHintPanel hint = panel.AddComponent<ColorHintPanel>();
+			hint.m_colorParant = new GameObject[6];
+			for (int c = 0; c < 6; c++) {
+				hint.m_colorParant[c] = Room.Add("Colour" + c, c * 0.3f, 0, false, panel);
+				bars[c] = Enumerable.Range(0, 6).Select(a => Room.Add("Bar" + c + a, c * 0.3f, a * 0.2f, false, hint.m_colorParant[c])).ToArray();
+			}
+			(hint.m_orangeColor, hint.m_yellowColor, hint.m_blueColor, hint.m_greenColor, hint.m_redColor, hint.m_voiletColor) = (bars[0], bars[1], bars[2], bars[3], bars[4], bars[5]);
+			GameObject bottle = S("BottleBg");
+			bottle.AddComponent<ColorBottleManager>();
+			foreach (string n in new[] { "BottleTop01", "BottleTop02", "KeyToZoom" }) S(n, bottle);
+			C("BottleFront", 0, 0.3f, bottle).AddComponent<ColorBottleColorCodePopUp>();
+			C("S20keyInBottle", 0.5f, 0.3f, bottle).AddComponent<KeyColorBoxSelect>();
+			GameObject code = S("ColorCodeBg");
+			code.AddComponent<ColoreCodeManager>();
+			S("RedSquare", code);
+			for (int i = 0; i < 36; i++) {
+				ColorCodeBox cell = C("Cell" + i, -1 + i % 6 * 0.35f, 0.9f - i / 6 * 0.35f, code, 0.3f).AddComponent<ColorCodeBox>();
+				(cell.m_row, cell.m_col) = (i / 6, i % 6);
+			}
+		});
+		Pick("Stone");
+		Pick("Rope");
+		Use("StoneInv", "Catapult");
+		Use("RopeInv", "Catapult");
+		Vector2 hand = Host.Find("CatapultHand").transform.position;
+		Drag("CatapultHand", hand + new Vector2(0, -0.2f));
+		Host.Wait(1.5f);
+		Assert.False(Host.Find("GlassBreaked").activeSelf);
+		Assert.True(new Vector2(-1.8f, -0.71f) == (Vector2)Host.Find("Stone").transform.position);
+		Pick("Stone");
+		Use("StoneInv", "Catapult");
+		Drag("Catapult", new Vector2(0.7f, -0.8f));
+		Drag("CatapultHand", hand + new Vector2(-0.3f, -2));
+		Host.Wait(1.5f);
+		Assert.True(Host.Find("GlassBreaked").activeSelf);
+
+		Host.Tap("GlassBreaked");
+		Host.Tap("Scene20Box01");
+		Pick("WeaponInBox");
+		Host.Tap("BackBtn");
+		Host.Tap("Tattoo1");
+		Use("Weapon1Inv", "TattooZoomed1");
+		Pick("ColorPanel");
+		Host.Tap("BackBtn");
+		Host.Tap("PanelInventory");
+		int[] heights = bars.Select(b => b.Count(bar => bar.activeSelf) - 1).ToArray();
+		Host.Tap("PanelInventory");
+		Host.Tap("Bottle");
+		Host.Tap("BottleFront");
+		int[] columns = { 2, 4, 0, 5, 1, 3 };
+		for (int k = 0; k < 6; k++) {
+			for (int a = 0; a <= heights[k]; a++) {
+				Host.Tap("Cell" + ((5 - a) * 6 + columns[k]));
+			}
+		}
+		Pick("S20keyInBottle");
+		Host.Tap("BackBtn");
+		Use("S20keyInv", "DoorClosed");
+		Assert.True(Room.Complete(scene));
+		Assert.True(Host.Find("DoorOpend").activeSelf);
+		Assert.Equal("Scene20", Room.Leave("DoorOpend"));
 	}
 }

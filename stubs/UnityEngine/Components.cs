@@ -77,7 +77,15 @@ namespace UnityEngine
 	{
 		public Vector2 velocity { get; set; }
 		public float mass { get; set; } = 1f;
-		public bool isKinematic { get; set; }
+		bool kinematic;
+		public bool isKinematic { get { return kinematic; } set { kinematic = value; if (value) velocity = Vector2.zero; } }
+
+		// A dynamic body falls under gravity and moves by its velocity each frame (no collisions).
+		internal void Move()
+		{
+			velocity += new Vector2(0f, -9.81f) * Host.FrameTime;
+			transform.position += (Vector3)(velocity * Host.FrameTime);
+		}
 
 		public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
 		{

@@ -211,6 +211,7 @@ namespace UnityEngine
 				MonoBehaviour b = behaviours[i];
 				if (!b.started && b.awoken && Live(b)) { b.started = true; Call(b, "Start"); }
 			}
+			foreach (Rigidbody2D r in all.OfType<Rigidbody2D>().ToArray()) if (!r.destroyed && !r.isKinematic && r.gameObject.activeInHierarchy) r.Move();
 			Camera cam = Camera.main;
 			Vector2 at = cam != null ? (Vector2)cam.ScreenToWorldPoint(Input.mouse) : (Vector2)Input.mouse;
 			if (Input.down) { pressed = TopCollider(at)?.gameObject; Send(pressed, "OnMouseDown"); }
