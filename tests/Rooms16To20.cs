@@ -358,4 +358,80 @@ public class Rooms16To20 {
 		Assert.True(Host.Find("DoorOpend").activeSelf);
 		Assert.Equal("Scene20", Room.Leave("DoorOpend"));
 	}
+
+	static void Turn(string name, float degrees) {
+		Vector2 at = Host.Find(name).transform.position;
+		Drag(name, at + 0.5f * new Vector2(Mathf.Cos(degrees * Mathf.Deg2Rad), Mathf.Sin(degrees * Mathf.Deg2Rad)));
+	}
+
+	[Fact]
+	public void R20_TorchRingDialHeadsInPots() {
+		string[] heads = { "Head1st1Inv", "Head2nd1Inv", "Head3rd1Inv", "Head4rth1Inv" };
+		SceneController scene = Room.Enter(20, () => {
+			Items("fire1Inv", "Ring1stInv", "Ring2ndInv", "S21KeyInv");
+			Items(heads);
+			C("Ring1", -1, 0.2f).AddComponent<Ring1Script>();
+			C("Straws", -1, -1.2f).AddComponent<strawsScript>();
+			C("FireZoomed", -1.5f, -1.2f).AddComponent<fireZoomed>();
+			C("smallWheelArea", -0.5f, -1.2f).AddComponent<smallWheelArea>();
+			C("S21Boxes", 0, -1.2f).AddComponent<S21BoxsInScene>();
+			C("smallPotArea", 0.5f, -1.2f).AddComponent<smallPotArea>();
+			C("S21DoorArea", 1, -1.2f).AddComponent<S21SmallDoorArea>();
+			foreach (string n in new[] { "Fire1", "Fire", "S21DoorOpened", "PotZoomed1", "PotZoomed2", "PotZoomed3", "PotZoomed4" }) S(n);
+			GameObject dial = S("S21ActivityBg");
+			C("S21Ring2Zoomed", -0.5f, 0.8f, dial).AddComponent<S21Ring2Zoomed>();
+			C("S21Ring1Zoomed", -1, 0.8f, dial).AddComponent<S21Ring1Zoomed>();
+			for (int i = 1; i <= 4; i++) {
+				C("S21Wheel" + i, -1.5f + i * 0.5f, 0.2f, dial).AddComponent<S21WheelScript>();
+			}
+			dial.AddComponent<S21ActivityScript>();
+			GameObject box = S("S21BoxBg");
+			C("S21RingArea", -1, 0.8f, box).AddComponent<smallRingArea>();
+			foreach (string n in new[] { "S21Box1", "S21Ring22Zoomed", "S21Boxopened", "S21BoxFront" }) S(n, box);
+			for (int i = 1; i <= 4; i++) {
+				C("S21head" + i, -1.5f + i * 0.5f, 0.2f, box).AddComponent<S21headScript>();
+			}
+			GameObject pots = S("PotZoomedBg");
+			pots.AddComponent<PotZoomScript>();
+			for (int i = 1; i <= 4; i++) {
+				C("pot" + i, -1.5f + i * 0.5f, 0.2f, pots);
+				C("Head" + i + "Zoomed", -1.5f + i * 0.5f, 0.2f, pots);
+				S("S21head" + i + "Glow", pots);
+			}
+			foreach (string n in new[] { "PotClosed2", "BoxOpened", "S21PotBg", "S21KeyZoomed" }) S(n, pots);
+			C("S21KeyInScene", 1, 0.8f, pots).AddComponent<S21KeyInScene>();
+			C("S21DoorZOpened", 0, 0.2f, S("S21DoorClosed")).AddComponent<S21DoorZOpened>();
+		});
+		Pick("FireZoomed");
+		Use("fire1Inv", "Straws");
+		Host.Wait(5.5f);
+		Pick("Ring1");
+
+		Host.Tap("S21Boxes");
+		Use("Ring1stInv", "S21RingArea");
+		Assert.False(Host.Find("S21head1").activeSelf);
+		Host.Tap("Ring1stInv");
+		Host.Tap("BackBtn");
+		Host.Tap("smallWheelArea");
+		Use("Ring1stInv", "S21Ring1Zoomed");
+		foreach ((int wheel, float angle) in new[] { (1, 135f), (2, 305f), (3, 305f), (4, 135f) }) Turn("S21Wheel" + wheel, angle);
+		Host.Wait(4);
+		Host.Tap("BackBtn");
+
+		Host.Tap("S21Boxes");
+		Use("Ring2ndInv", "S21RingArea");
+		for (int i = 1; i <= 4; i++) Pick("S21head" + i);
+		Host.Tap("BackBtn");
+		Host.Tap("smallPotArea");
+		foreach ((string head, int pot) in new[] { (heads[1], 1), (heads[0], 2), (heads[2], 3), (heads[3], 4) }) Use(head, "pot" + pot);
+		Assert.False(Host.Find("S21KeyInScene").activeSelf);
+		Use("Head1Zoomed", "Head2Zoomed");
+		Pick("S21KeyInScene");
+		Host.Tap("BackBtn");
+		Host.Tap("S21DoorArea");
+		Use("S21KeyInv", "S21DoorZOpened");
+		Assert.True(Room.Complete(scene));
+		Assert.True(Host.Find("S21DoorOpened").activeSelf);
+		Assert.Equal("Scene21", Room.Leave("S21DoorZOpened"));
+	}
 }
