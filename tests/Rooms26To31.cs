@@ -26,6 +26,10 @@ public class Rooms26To31 {
 		Host.Tap(target);
 	}
 
+	static Touch T(string name, TouchPhase phase = TouchPhase.Stationary) {
+		return new Touch { position = Camera.main.WorldToScreenPoint(Host.Find(name).transform.position), phase = phase };
+	}
+
 	static void Drag(Vector2 from, Vector2 to) {
 		Host.Press(from);
 		Host.Step();
@@ -191,5 +195,43 @@ public class Rooms26To31 {
 		Assert.True(Complete(sc));
 		Host.Tap("BackBtn");
 		Assert.Equal("Scene28", Leave("smallDoorArea"));
+	}
+
+	[Fact]
+	public void R29_CrystalBallChainsLevers() {
+		SceneController sc = Enter(29, () => {
+			With<GlowBallLevelManagerr>(Add("LevelManager"));
+			Add("CristalBallGlow", 0, -1, true);
+			With<DoorClosedThirtyFirst>(Add("ClosedDoor", 0, 0.5f));
+			GameObject bg = Add("Bg");
+			With<LoadNextLevelScript>(Add("OpenDoor", 0, 0.5f, true, bg));
+			foreach (string n in new[] { "LockLeft", "LockRight", "Glow" }) Add(n);
+			Add("ChainLeft", -1.5f, 1, true);
+			Add("ChainRight", 1.2f, 1, true);
+			Add("LeftLever", -1.5f, -0.5f, true);
+			Add("RightLever", 1.2f, -0.5f, true);
+		});
+		Assert.False(GameController.controller.getInvObj().activeSelf);
+		SpriteRenderer bg = Host.Find("Bg").GetComponent<SpriteRenderer>();
+		Host.SetTouches(T("CristalBallGlow", TouchPhase.Began));
+		Host.Wait(2);
+		Assert.True(bg.color.a > 0.4f);
+		Host.SetTouches();
+		Host.Step();
+		Assert.Equal(0.1f, bg.color.a);
+		Host.SetTouches(T("CristalBallGlow", TouchPhase.Began));
+		Host.Wait(5);
+		foreach (string n in new[] { "ChainLeft", "ChainRight", "LeftLever", "RightLever" }) {
+			Host.SetTouches(T("CristalBallGlow"), T(n, TouchPhase.Began));
+			Host.Step();
+			Host.SetTouches(T("CristalBallGlow"), T(n));
+			Host.Step();
+		}
+		Host.SetTouches();
+		Host.Wait(2.1f);
+		Host.Tap("ClosedDoor");
+		Assert.True(Complete(sc));
+		Assert.Equal("Scene30", Leave("OpenDoor"));
+		Assert.True(GameController.controller.getInvObj().activeSelf);
 	}
 }
