@@ -4,6 +4,10 @@ using Xunit;
 using static Room;
 
 public class Rooms26To31 {
+	static Touch T(Vector2 world, TouchPhase phase) {
+		return new Touch { position = Camera.main.WorldToScreenPoint(world), phase = phase };
+	}
+
 	static T With<T>(GameObject go) where T : Component {
 		return go.AddComponent<T>();
 	}
@@ -27,7 +31,7 @@ public class Rooms26To31 {
 	}
 
 	static Touch T(string name, TouchPhase phase = TouchPhase.Stationary) {
-		return new Touch { position = Camera.main.WorldToScreenPoint(Host.Find(name).transform.position), phase = phase };
+		return T(Host.Find(name).transform.position, phase);
 	}
 
 	static void Drag(Vector2 from, Vector2 to) {
@@ -233,5 +237,43 @@ public class Rooms26To31 {
 		Assert.True(Complete(sc));
 		Assert.Equal("Scene30", Leave("OpenDoor"));
 		Assert.True(GameController.controller.getInvObj().activeSelf);
+	}
+
+	[Fact]
+	public void R30_TwoFloatingBalls() {
+		SceneController sc = Enter(30, () => {
+			GameObject prefab = Add("Sparkle", 0, 0, false, Add("Prefabs"));
+			prefab.transform.parent.gameObject.SetActive(false);
+			prefab.AddComponent<ParticleSystem>();
+			prefab.AddComponent<ParticleMovement>();
+			With<DoubleBallLevelManager>(Add("Level Manager")).m_particlePrefab = prefab;
+			With<YellowBallManager>(Add("BallYellow", -1.8f, -1.2f, true));
+			With<PurplrBallaManager>(Add("BallPurple", 1.5f, -1.2f, true));
+			Add("BallYellowPos", -0.6f, 0.3f);
+			Add("BallPurplePos", 0.6f, 0.3f);
+			Add("DefferanceRefPos", 0.6f, 0.5f);
+			With<KeyDoubleBall>(Add("Key", 0, 0.8f, true));
+			Add("KeyZoomwd");
+			Inv("KeyInventory");
+			With<DoorClosedThirtyTwo>(Add("DoorClosed", 0, -1, true));
+			With<LoadNextLevelScript>(Add("OpenedDoor", 0, -1, true, Add("Bg")));
+		});
+		Vector2 y = Host.Find("BallYellow").transform.position, p = Host.Find("BallPurple").transform.position;
+		Vector2 ys = new Vector2(-0.6f, 0.05f), ps = new Vector2(0.6f, 0.05f);
+		for (int k = 0; k <= 20; k++) {
+			Host.SetTouches(T(Vector2.Lerp(y, ys, k / 20f), k == 0 ? TouchPhase.Began : TouchPhase.Moved), T(Vector2.Lerp(p, ps, k / 20f), k == 0 ? TouchPhase.Began : TouchPhase.Moved));
+			Host.Step();
+		}
+		Host.Wait(0.5f);
+		Host.SetTouches();
+		Host.Wait(2);
+		Assert.Equal(new Vector3(-0.6f, 0.3f, 0), Host.Find("BallYellow").transform.position);
+		Pick("Key");
+		Host.Tap("DoorClosed");
+		Assert.False(Complete(sc));
+		Use("KeyInventory", "DoorClosed");
+		Assert.True(Complete(sc));
+		Assert.Equal("Scene30", Leave("OpenedDoor"));
+		Assert.True(Host.Find("Updates").activeSelf);
 	}
 }
