@@ -4,8 +4,8 @@ using UnityEngine;
 
 // Lays out a room with only the objects its scripts look up, entered from the player's start as a level is, and plays it.
 static class Room {
-	public static SceneController Enter(int level, Action layout) {
-		Play.Start();
+	public static SceneController Enter(int level, Action layout, string dataFolder = null) {
+		Play.Start(dataFolder);
 		Host.RegisterScene("Scene" + level, () => { Layouts.MainCamera(); layout(); });
 		Camera.main.GetComponent<SceneController>().LoadLevel(level);
 		Host.Step(3);

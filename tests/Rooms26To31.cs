@@ -276,4 +276,57 @@ public class Rooms26To31 {
 		Assert.Equal("Scene30", Leave("OpenedDoor"));
 		Assert.True(Host.Find("Updates").activeSelf);
 	}
+
+	[Fact]
+	public void R31_TimedSymbolsMummyEscape() {
+		string dir = System.IO.Directory.CreateTempSubdirectory().FullName;
+		System.IO.File.WriteAllText(dir + "/inventory.dat", "{\"completedLevel\":\"Level30\",\"langSelVr\":0,\"rateUsSet\":true,\"gemActArray\":[" + string.Join(",", Enumerable.Repeat("true", 32)) + "]}");
+		Enter(30, () => {
+			With<S30SmallPuzzle>(Add("smallPuzzle", -1, -1, true));
+			With<smallMummy>(Add("smallMummy", 0.5f, -1, true));
+			With<SceneIconScript>(Add("SceneIcon", -1, 1, true));
+			foreach (string n in new[] { "IconZoomed", "GemYellowZoom", "BGBack", "BG2", "ClimaxBg", "StoneDoor", "StoneDoor02", "Stuck", "Congrats", "Escaped" }) Add(n);
+			Inv("IconInventory");
+			Inv("GemYellowInv");
+			With<StoneDoorScript>(Add("StoneDoorObj"));
+			With<ExitPath>(Add("ExitPath", 0, 0, true));
+			for (int i = 1; i <= 12; i++) Add("Dust" + i);
+			GameObject puzzle = Add("puzzleBg");
+			With<S30PuzzleScript>(puzzle);
+			for (int i = 0; i < 10; i++) Add("Symbol" + (i + 1), -1.5f + i % 5 * 0.6f, 0.5f - i / 5 * 0.6f, true, puzzle).GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
+			for (int i = 11; i <= 20; i++) Add("Symbol" + i, 0, 0, false, puzzle);
+			foreach (string n in new[] { "BoxClosed", "BoxOpened", "RedGlow", "YellowGlow", "TimeUpText", "Dig1", "Dig2" }) Add(n, 0, -0.8f, false, puzzle);
+			Add("Icon", -1, -0.8f, true, puzzle);
+			With<GemYellow2>(Add("GemYellow2", 1, -0.8f, true, puzzle));
+			GameObject mummy = Add("MummyBg");
+			With<S30MummyScript>(mummy);
+			With<GemYellow1>(Add("GemYellow1", 0, 0, true, mummy));
+			Add("MummyGlow", 0, 0, false, mummy);
+			foreach ((string c, int n) in new[] { ("GemBlue", 14), ("GemGreen", 6), ("GemPink", 10), ("GemPurple", 2) })
+				for (int i = 1; i <= n; i++) Add(c + i, 0, 0, false, mummy);
+		}, dir);
+		Pick("SceneIcon");
+		Host.Tap("smallPuzzle");
+		Use("IconInventory", "Icon");
+		int Prompt() => Enumerable.Range(1, 10).Single(i => Host.Find("Symbol" + (i + 10)).activeSelf);
+		Host.Tap("Symbol" + Prompt());
+		Host.Tap("Symbol" + (Prompt() % 10 + 1));
+		Assert.Equal(0.2f, Host.Find("BoxClosed").transform.localScale.x, 3);
+		for (int k = 0; k < 20; k++) Host.Tap("Symbol" + Prompt());
+		Assert.True(Host.Find("BoxOpened").activeSelf);
+		Pick("GemYellow2");
+		Host.Tap("BackBtn");
+		Host.Tap("smallMummy");
+		Use("GemYellowInv", "GemYellow1");
+		Host.Wait(10);
+		Assert.Equal(32, Host.Find("MummyBg").transform.Cast<Transform>().Count(t => t.name.StartsWith("Gem") && t.name != "GemYellow1" && t.gameObject.activeSelf));
+		Host.Wait(5.5f);
+		Host.Tap("ExitPath");
+		Host.Wait(3.5f);
+		Host.Tap("ExitPath");
+		Host.Wait(3.5f);
+		Assert.False(Host.Find("Stuck").activeSelf);
+		Assert.True(Host.Find("Congrats").activeSelf);
+		Assert.Equal(1f, Host.Find("Escaped").GetComponent<SpriteRenderer>().color.a, 2);
+	}
 }
