@@ -329,4 +329,106 @@ public class Rooms26To31 {
 		Assert.True(Host.Find("Congrats").activeSelf);
 		Assert.Equal(1f, Host.Find("Escaped").GetComponent<SpriteRenderer>().color.a, 2);
 	}
+
+	[Fact]
+	public void R28_FiveKeys() {
+		SceneController sc = Enter(28, () => {
+			With<SplinkManager>(Add("SplinkManager"));
+			GameObject main = Add("MainBg");
+			Add("BoxForKey", -2, -1.2f, true);
+			Add("BoxNextPos", -2, -0.3f);
+			With<KeyOnFrontBoxSelect>(Add("Key04", -2, -1.2f, true));
+			With<InventorySelectPaperHint>(Add("PaperHintInv", 2.08f, 0, true));
+			With<PaperRollSelect>(Add("PaperRoll", -1, -1.2f, true));
+			With<SwordSelect>(Add("Sword", 0, -1.2f, true));
+			foreach (string n in new[] { "Key4Inv", "BallsToInv", "Key2Inv", "key5Inv", "Key1Inv", "key3Inv", "SwordToInv" }) Inv(n);
+			foreach (string n in new[] { "Key04Zoomed", "paperhintZoomed", "Key02Zoomed", "SwordZoomed", "BallsZoomed", "Key05Zoomed", "Key03Zoomed", "key01Zoomed", "BGForZooming", "paperhint2" }) Add(n);
+			With<ClockPopUp>(Add("ClockArea", -2, 0.6f, true));
+			With<ColorBallBoxPopUp>(Add("BoxArea", -1, 0.6f, true));
+			With<ColorBallBalancePopUp>(Add("BalanceArea", 0, 0.6f, true));
+			With<TurtlePopUp>(Add("TurtleArea", 1, 0.6f, true));
+			With<TreasurBoxPopUp>(Add("TreasureArea", -2, -0.3f, true));
+			With<DoorClosedTwentyNine>(Add("Door", -1, -0.3f, true));
+			With<LoadNextLevelScript>(Add("DoorOpened", -1, -0.3f, true, main));
+			GameObject clock = Add("ClockBg");
+			With<ClockManager>(clock);
+			foreach (string n in new[] { "needle01", "needle02", "button", "ClockOpening" }) Add(n, 0, 0, false, clock);
+			foreach ((string n, float x) in new[] { ("RightButton1", -1.8f), ("RightButton2", -0.8f), ("LeftButton1", 0.2f), ("LeftButton2", 1.2f) }) Add(n, x, 0, true, clock);
+			With<KeyOnClockSelect>(Add("Key02", 0, -1.2f, true, clock));
+			GameObject box = Add("BGForZooming1");
+			With<ColorBallBoxManager>(box);
+			Add("BoxZoomed", 0, 0, true, box);
+			Add("BoxCut", 0, 0, false, box);
+			With<ColorBallSelect>(Add("Gems", 1, -1.2f, true, box));
+			GameObject bal = Add("L29PuzzleBg");
+			ColorBallBalancing b = With<ColorBallBalancing>(bal);
+			Add("TopHolesHit", 0, -1.2f, true, bal);
+			foreach (string n in new[] { "Top", "OpenedCompartement", "ClosedCompartement", "GemGlow" }) Add(n, 0, 0, false, bal);
+			With<KeyOnColorBallSelect>(Add("Key05", 1, -1.2f, true, bal));
+			b.m_balls = Enumerable.Range(1, 6).Select(i => Add("Ball" + i, -1.5f + i * 0.5f, 0.6f, true, bal)).ToArray();
+			b.m_ballsPositions = Enumerable.Range(1, 6).Select(i => Add("Pos" + i, -1.5f + i * 0.5f, -0.3f, true, bal)).ToArray();
+			foreach (GameObject g in b.m_balls.Concat(b.m_ballsPositions)) g.GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
+			GameObject turtle = Add("TurtleBg");
+			TurtleManager tm = With<TurtleManager>(turtle);
+			Add("TurtleHead01", 0, 0, false, turtle);
+			Add("TurtleHead02", 0, 0, false, turtle);
+			With<KeyOnTurtleSelect>(Add("Key03", 1, -1.2f, true, turtle));
+			for (int i = 0; i < 12; i++) {
+				GameObject cell = Add("Cell" + i, -1.5f + i % 4 * 0.6f, 0.6f - i / 4 * 0.6f, true, turtle);
+				cell.GetComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
+				TurtleColorBox t = With<TurtleColorBox>(cell);
+				t.m_turtleManager = tm;
+				t.m_row = i / 4;
+				t.m_col = i % 4;
+				t.m_colores = Enumerable.Range(0, 4).Select(k => Add("Colour" + k, cell.transform.position.x, cell.transform.position.y, false, cell)).ToArray();
+			}
+			GameObject tb = Add("BoxBg");
+			TreasureBoxManager tr = With<TreasureBoxManager>(tb);
+			foreach (string n in new[] { "BoxTop", "TiedChain", "Chain" }) Add(n, 0, 0, false, tb);
+			tr.m_lock = Enumerable.Range(1, 4).Select(i => Add("Lock" + i, -2.1f + i * 0.6f, 0, true, tb)).ToArray();
+			tr.m_openLock = Enumerable.Range(1, 4).Select(i => Add("OpenLock" + i, 0, 0, false, tb)).ToArray();
+			With<KeyOnTreasurBoxSelect>(Add("key01", 1, -1.2f, true, tb));
+		});
+		Host.Tap("BoxForKey");
+		Host.Wait(1.1f);
+		Pick("Key04");
+		Host.Tap("ClockArea");
+		for (int i = 0; i < 8; i++) Host.Tap("RightButton2");
+		for (int i = 0; i < 2; i++) Host.Tap("LeftButton1");
+		Assert.False(Host.Find("ClockOpening").activeSelf);
+		Host.Tap("BackBtn");
+		Pick("PaperRoll");
+		Host.Tap("ClockArea");
+		Host.Tap("RightButton1");
+		Host.Tap("RightButton2");
+		Pick("Key02");
+		Host.Tap("BackBtn");
+		Pick("Sword");
+		Host.Tap("BoxArea");
+		Use("SwordToInv", "BoxZoomed");
+		Pick("Gems");
+		Host.Tap("BackBtn");
+		Host.Tap("BalanceArea");
+		Use("BallsToInv", "TopHolesHit");
+		for (int i = 1; i <= 6; i++) Use("Ball" + i, "Pos" + i);
+		Use("Ball2", "Ball6");
+		Host.Wait(1.1f);
+		Pick("Key05");
+		Host.Tap("BackBtn");
+		Host.Tap("TurtleArea");
+		for (int i = 0; i < 12; i++)
+			while (!Host.Find("Cell" + i).transform.Cast<Transform>().First().gameObject.activeSelf) Host.Tap("Cell" + i);
+		Pick("Key03");
+		Host.Tap("BackBtn");
+		Host.Tap("TreasureArea");
+		Use("Key4Inv", "Lock1");
+		Use("Key2Inv", "Lock2");
+		Use("key5Inv", "Lock3");
+		Use("key3Inv", "Lock4");
+		Pick("key01");
+		Host.Tap("BackBtn");
+		Use("Key1Inv", "Door");
+		Assert.True(Complete(sc));
+		Assert.Equal("Scene29", Leave("DoorOpened"));
+	}
 }
