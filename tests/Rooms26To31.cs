@@ -78,7 +78,7 @@ public class Rooms26To31 {
 		Assert.True(Host.Find("Lubricant1").activeSelf);
 		Host.Tap("Lubricant1");
 		Host.Tap("Wheel");
-		Assert.False(Host.Find("Lubricant1") != null);
+		Assert.Null(Host.Find("Lubricant1"));
 		Host.Wait(3.1f);
 		Host.Press(new Vector2(0.4f, 0));
 		Host.Step();
@@ -92,19 +92,10 @@ public class Rooms26To31 {
 		Host.Step();
 		for (int i = 0; i < 11; i++) {
 			GameObject pp = Enumerable.Range(1, 11).Select(k => Host.Find("PP" + k)).Single(p => p.activeSelf && p.GetComponent<Collider2D>().enabled);
-			Host.Press(pp.transform.position);
-			Host.Step();
-			Host.Drag(new Vector2(1, -1.2f));
-			Host.Step();
-			Host.Release();
-			Host.Step();
+			Drag(pp.transform.position, new Vector2(1, -1.2f));
 		}
 		Host.Wait(1.1f);
-		Host.Press(new Vector2(1, -1));
-		Host.Step();
-		Host.Drag(new Vector2(1.5f, -1));
-		Host.Step();
-		Host.Release();
+		Drag(new Vector2(1, -1), new Vector2(1.5f, -1));
 		Host.Wait(1.2f);
 		Host.Press(new Vector2(1, -1));
 		Host.Step();
