@@ -11,8 +11,20 @@ public class Rooms11To15 {
 		Host.Step();
 	}
 
+	static GameObject Hit(string name, float x, float y, GameObject parent = null) {
+		GameObject go = Room.Add(name, x, y, true, parent);
+		go.GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
+		return go;
+	}
+
+	static GameObject Inv(string name) {
+		GameObject go = Hit(name, 2.1f, 0);
+		go.AddComponent<InventorySelectScript>();
+		return go;
+	}
+
 	static GameObject Door(string name, float x, float y) {
-		GameObject door = Room.Add(name, x, y, true, new GameObject("DoorHolder"));
+		GameObject door = Hit(name, x, y, new GameObject("DoorHolder"));
 		door.AddComponent<LoadNextLevelScript>();
 		return door;
 	}
@@ -47,5 +59,49 @@ public class Rooms11To15 {
 		Assert.True(Host.Find("OpenedDoor").activeSelf);
 		Assert.False(Host.Find("StarBg").activeSelf);
 		Assert.Equal("Scene12", Room.Leave("OpenedDoor"));
+	}
+
+	[Fact]
+	public void R12_HiddenObjects() {
+		string[] items = { "bird", "magnet", "BowAndArrow", "Lizard", "Frog", "key", "Bell", "Chain", "Tusk", "knife", "Snake", "Skull" };
+		string[] texts = { "TextBird", "TextMagnet", "TextBowAndArrow", "TextLizard", "TextFrog", "textkey", "TextBell", "TextChain", "TextTusk", "Textknife", "TextSnake", "TextSkull" };
+		SceneController sc = Room.Enter(12, () => {
+			Room.Add("Bg").AddComponent<HiddenObjectsScript>();
+			for (int i = 0; i < 12; i++) {
+				Hit(items[i], -1.5f + i % 4 * 0.8f, 0.6f - i / 4 * 0.7f);
+				Room.Add(texts[i]);
+				Room.Add(i == 5 ? "KeyZoomed" : items[i] + "Zoomed");
+			}
+			Room.Add("DoorSymbolZoomed");
+			Inv("DoorSymbolInv");
+			GameObject glass = Room.Add("GlassbreakPanel");
+			Room.Add("Glassbreak", 0, 0, false, glass);
+			Room.Add("GlassbreakBg", 0, 0, false, glass);
+			Hit("DoorClossedBg", 1.2f, -1.3f).AddComponent<DoorClossedBg>();
+			Door("MainDoorOpened", 1.2f, -1.3f).transform.position = new Vector3(1.2f, -1.3f, -1);
+			GameObject popup = Room.Add("DoorBg");
+			Hit("DoorClosed", 0, 0, popup).AddComponent<DoorScript>();
+			Room.Add("DoorOpened", 0, 0, false, popup);
+			Room.Add("DoorSymbol", 0, 0, false, popup);
+		});
+		Host.Tap(new Vector2(0.4f, -1.3f));
+		Assert.True(Host.Find("GlassbreakPanel").activeSelf);
+		Host.Tap("bird");
+		Assert.True(Host.Find("bird").activeSelf);
+		Host.Wait(2.2f);
+		foreach (string item in items) {
+			Host.Tap(item);
+			Assert.False(Host.Find(item).activeSelf);
+		}
+		Host.Wait(4);
+		Assert.False(Host.Find("GlassbreakPanel").activeSelf);
+		Host.Tap("DoorClossedBg");
+		Host.Tap("DoorSymbolInv");
+		Host.Tap("DoorClosed");
+		Host.Wait(5);
+		Assert.True(Room.Complete(sc));
+		Assert.True(Host.Find("MainDoorOpened").activeSelf);
+		Host.Tap("BackBtn");
+		Assert.Equal("Scene13", Room.Leave("MainDoorOpened"));
 	}
 }
