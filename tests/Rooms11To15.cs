@@ -104,4 +104,68 @@ public class Rooms11To15 {
 		Host.Tap("BackBtn");
 		Assert.Equal("Scene13", Room.Leave("MainDoorOpened"));
 	}
+
+	[Fact]
+	public void R13_SymbolBoxWindowFrogMirrors() {
+		SceneController sc = Room.Enter(13, () => {
+			Hit("smallBox", -0.5f, 0.6f).AddComponent<smallBoxScript>();
+			GameObject box = Room.Add("BGForBox");
+			box.AddComponent<BoxPatternScript>();
+			for (int k = 1; k <= 4; k++) {
+				Hit("Symbol" + k, 0.9f - (k - 1) * 0.6f, 0, box);
+			}
+			Room.Add("SymbolGlow", 0, 0, false, box);
+			Room.Add("BoxOpened1", 0, 0, false, box);
+			Hit("S13Key", -0.6f, -0.7f, box).AddComponent<S13KeyScript>();
+			Hit("FrogEyeInBox", 0.6f, -0.7f, box).AddComponent<FrogEyeScript>();
+			Room.Add("S13KeyZoomed");
+			Room.Add("FrogEyeZoomed");
+			Inv("S13KeyToInv");
+			Inv("FrogEyeToInv");
+			Hit("smallWindow", 0.2f, 0.6f).AddComponent<SmallWindowScript>();
+			GameObject window = Room.Add("WindowClosed");
+			Hit("BigWindowArea", 0, 0, window).AddComponent<BigWindowArea>();
+			Room.Add("WindowOpened", 0, 0, false, window);
+			foreach (string n in new[] { "LightRay01", "RayFromGlassToMirror", "RayFromMirrorToFrog", "FrogGlow", "RayFromFrogToWallmirror", "RayFromWallmirrorToSecretway", "Arrow" }) {
+				Room.Add(n);
+			}
+			Hit("Frog", 1.2f, -0.3f).AddComponent<SmallFrogScript>();
+			Hit("SecretWayGlow", -1.5f, 0.5f).AddComponent<SecretWayGlow>();
+			Door("SecreteWayOpened", -1.5f, 0.5f).transform.position = new Vector3(-1.5f, 0.5f, -1);
+			GameObject mirrors = new GameObject("TableMirrorGroup");
+			mirrors.AddComponent<TableMirrorsScript>();
+			for (int i = 1; i <= 9; i++) {
+				Hit("TableMirror" + i, -1.5f + i * 0.3f, -1.3f, mirrors);
+			}
+		});
+		Host.Tap("smallBox");
+		Vector2[] slot = { new Vector2(-0.9f, 0), new Vector2(-0.3f, 0), new Vector2(0.3f, 0), new Vector2(0.9f, 0) };
+		Host.Tap(slot[0]);
+		Host.Tap(slot[1]);
+		Assert.Equal(-0.3f, Host.Find("Symbol3").transform.position.x, 3);
+		foreach (int i in new[] { 2, 1, 2, 0, 2, 1, 3, 1, 2, 0, 2 }) {
+			Host.Tap(slot[i]);
+		}
+		Assert.True(Host.Find("BoxOpened1").activeSelf);
+		Host.Tap("S13Key");
+		Host.Tap("FrogEyeInBox");
+		Host.Wait(3);
+		Host.Tap("BackBtn");
+		Host.Tap("smallWindow");
+		Host.Tap("S13KeyToInv");
+		Host.Tap("BigWindowArea");
+		Assert.True(Host.Find("WindowOpened").activeSelf);
+		Host.Tap("BackBtn");
+		Host.Tap("FrogEyeToInv");
+		for (int i = 0; i < 5; i++) {
+			Host.Tap("Frog");
+		}
+		foreach (int i in new[] { 5, 6, 7, 8, 9, 8, 7, 6, 5, 4, 3 }) {
+			Host.Tap("TableMirror" + i);
+		}
+		Assert.True(Room.Complete(sc));
+		Host.Tap("SecretWayGlow");
+		Assert.True(Host.Find("SecreteWayOpened").activeSelf);
+		Assert.Equal("Scene14", Room.Leave("SecreteWayOpened"));
+	}
 }
