@@ -168,4 +168,89 @@ public class Rooms11To15 {
 		Assert.True(Host.Find("SecreteWayOpened").activeSelf);
 		Assert.Equal("Scene14", Room.Leave("SecreteWayOpened"));
 	}
+
+	[Fact]
+	public void R14_MonkeyStatues() {
+		string[] colours = { "blue", "green", "red", "violet", "yellow" }, buttons = { "bluebutton0", "GreenButton0", "redbutton0", "violetbutton0", "yellowbutton0" };
+		SceneController sc = Room.Enter(14, () => {
+			Room.Add("MonkeyLevelManager").AddComponent<MonkeyLevelManager>();
+			Room.Add("bg");
+			Room.Add("pyrumidonbox");
+			Hit("monkeytattoo011", -1.6f, 0.8f).transform.position = new Vector3(-1.6f, 0.8f, -1);
+			Room.Add("monkeytattooBoxNextPos", -1, 0.8f);
+			Hit("monkeyInScene1", -1.6f, 0.8f).AddComponent<Monkey01>();
+			Hit("monkeyInScene2", -0.4f, 0.8f).AddComponent<Monkey02>();
+			Hit("monkeyInScene3", 0.2f, 0.8f).AddComponent<Monkey03>();
+			for (int i = 1; i <= 3; i++) {
+				Room.Add("monkeyZoomedInScene" + i);
+				Inv("MonkeyInv" + i);
+			}
+			Hit("box02", 0.8f, 0.8f).AddComponent<PopUpBallPuzzel>();
+			Hit("DoorClosed", 1.4f, 0.8f).AddComponent<PopUpMonkeyDoorClosed>();
+			Hit("dooropened", 1.4f, 0.8f, new GameObject("DoorHolder")).AddComponent<S15DoorScript>();
+
+			GameObject popup = Room.Add("BG02");
+			ArrangeBall puzzle = popup.AddComponent<ArrangeBall>();
+			Room.Add("Stuck", 0, 0, false, popup);
+			Hit("00002", -1.8f, -1.2f, popup);
+			PathIndicator indicator = Room.Add("PathIndicator", 0, 0, false, popup).AddComponent<PathIndicator>();
+			indicator.m_marker = new GameObject[5];
+			Transform shared = Room.Add("WaypointShared", -0.6f, -0.4f, false, popup).transform;
+			shared.gameObject.AddComponent<WavePoint>();
+			Transform[][] paths = new Transform[5][];
+			for (int c = 0; c < 5; c++) {
+				string colour = colours[c];
+				Room.Add(colour + "gem", 0, 0, false, popup);
+				indicator.m_marker[c] = Room.Add(colour + "marker", 0, 0, false, popup);
+				Hit(buttons[c] + 2, -1.2f + c * 0.6f, -1.2f, popup);
+				Room.Add(buttons[c] + 1, -1.2f + c * 0.6f, -1.2f, false, popup);
+				paths[c] = new Transform[3];
+				for (int w = 0; w < 3; w++) {
+					paths[c][w] = c < 2 && w == 1 ? shared : Room.Add(colour + "point" + w, -1.2f + c * 0.6f, -0.8f + w * 0.4f, false, popup).transform;
+					paths[c][w].gameObject.AddComponent<WavePoint>();
+				}
+			}
+			puzzle.m_bluePath = paths[0];
+			puzzle.m_greenPath = paths[1];
+			puzzle.m_redPath = paths[2];
+			puzzle.m_voiletPath = paths[3];
+			puzzle.m_yellowPath = paths[4];
+			puzzle.m_pathIndicator = indicator;
+
+			GameObject door = Room.Add("DoorZoomed");
+			Hit("MonkeyDoor", 0, -0.5f, door).AddComponent<MonkeyLevelDoorManager>();
+			Room.Add("DoorZoomedOpened", 0, 0, false, door);
+			for (int i = 1; i <= 3; i++) {
+				Room.Add("MonkeyToDoor" + i, 0, 0, false, door);
+			}
+		});
+		Host.Tap("monkeytattoo011");
+		Host.Wait(0.5f);
+		Host.Tap("monkeyInScene1");
+		Host.Tap("monkeyInScene3");
+		Host.Wait(4.5f);
+		Host.Tap("box02");
+		Assert.True(Host.Find("BG02").activeSelf);
+		Host.Tap("bluebutton02");
+		Host.Wait(0.5f);
+		Host.Tap("GreenButton02");
+		Host.Wait(0.5f);
+		Assert.True(Host.Find("Stuck").activeSelf);
+		Assert.Equal(Host.Find("greenpoint0").transform.position, Host.Find("greengem").transform.position);
+		foreach (int c in new[] { 0, 1, 1, 2, 2, 3, 3, 4, 4 }) {
+			Host.Tap(buttons[c] + 2);
+			Host.Wait(0.5f);
+		}
+		Assert.False(Host.Find("BG02").activeSelf);
+		Host.Tap("monkeyInScene2");
+		Host.Wait(2);
+		Host.Tap("DoorClosed");
+		for (int i = 1; i <= 3; i++) {
+			Host.Tap("MonkeyInv" + i);
+			Host.Tap("MonkeyDoor");
+		}
+		Assert.True(Room.Complete(sc));
+		Assert.True(Host.Find("DoorZoomedOpened").activeSelf);
+		Assert.Equal("Scene15", Room.Leave("dooropened"));
+	}
 }
