@@ -23,6 +23,20 @@ public class Rooms11To15 {
 		return go;
 	}
 
+	// Turns a triangle about its centre from 0 to deg (+10, as a release floors to 45), by a drag around it.
+	static void Turn(GameObject obj, float deg) {
+		Vector2 p = obj.transform.position;
+		Host.Press(p + new Vector2(0.15f, 0));
+		Host.Step();
+		for (float a = 30; a < deg + 40; a += 30) {
+			float r = Mathf.Min(a, deg + 10) * Mathf.Deg2Rad;
+			Host.Drag(p + new Vector2(Mathf.Cos(r), Mathf.Sin(r)) * 0.15f);
+			Host.Step();
+		}
+		Host.Release();
+		Host.Step();
+	}
+
 	static GameObject Door(string name, float x, float y) {
 		GameObject door = Hit(name, x, y, new GameObject("DoorHolder"));
 		door.AddComponent<LoadNextLevelScript>();
@@ -34,12 +48,11 @@ public class Rooms11To15 {
 		GameObject[] stars = new GameObject[8];
 		SceneController sc = Room.Enter(11, () => {
 			Door("OpenedDoor", 1.5f, 0.5f);
-			Room.Add("smallStar", 1.5f, -1f, true).AddComponent<S11SmallStar>();
+			Hit("smallStar", 1.5f, -1f).AddComponent<S11SmallStar>();
 			GameObject bg = Room.Add("StarBg");
 			bg.AddComponent<S11StarScript>();
 			for (int i = 0; i < 8; i++) {
-				stars[i] = Room.Add("star" + (i + 1), -1.4f + i * 0.3f, -0.58f, true, bg);
-				stars[i].GetComponent<BoxCollider2D>().size = new Vector2(0.25f, 0.25f);
+				stars[i] = Hit("star" + (i + 1), -1.4f + i * 0.3f, -0.58f, bg);
 				stars[i].AddComponent<StarScript>();
 			}
 		});
@@ -252,5 +265,72 @@ public class Rooms11To15 {
 		Assert.True(Room.Complete(sc));
 		Assert.True(Host.Find("DoorZoomedOpened").activeSelf);
 		Assert.Equal("Scene15", Room.Leave("dooropened"));
+	}
+
+	[Fact]
+	public void R15_HeadsTrianglesTwoKeys() {
+		int[] angles = { 45, 270, 315, 90, 270, 315, 135, 0, 135, 45, 135, 90 };
+		SceneController sc = Room.Enter(15, () => {
+			Hit("Box1", -1.5f, -1.2f).AddComponent<S16Box1Script>();
+			Hit("Box2", -0.9f, -1.2f).AddComponent<S16Box2Script>();
+			Hit("ScrollSmall", -0.3f, -1.2f).AddComponent<ScrollDisplay>();
+			Hit("S16DoorClosed", 0.3f, -1.2f).AddComponent<S16DoorClosed>();
+			Door("OpenedDoor", 0.3f, -1.2f).transform.position = new Vector3(0.3f, -1.2f, -1);
+			foreach (string n in new[] { "GreenKey", "RedKey", "Scroll" }) {
+				Room.Add(n + "Big");
+				Inv(n + "Inventory");
+			}
+			Room.Add("Scroll");
+			GameObject heads = Room.Add("BoxBg");
+			heads.AddComponent<S16BoxPuzzleScript>();
+			for (int i = 1; i <= 4; i++) {
+				Hit("Monster" + i, -1.8f + i * 0.6f, 0.6f, heads);
+			}
+			Hit("RedBoxTopOpen", 0, -0.4f, heads);
+			Room.Add("RedBoxTopClose", 0, -0.4f, false, heads);
+			Hit("GreenKeySmall", 0.8f, -0.4f, heads).AddComponent<GreenKeySmallScritp>();
+			GameObject triangles = Room.Add("BoxBg1");
+			triangles.AddComponent<S16Puzzle2Script>();
+			for (int i = 0; i < 12; i++) {
+				Hit("Traingle" + (i + 1), -1.5f + i % 4 * 0.7f, 0.8f - i / 4 * 0.6f, triangles).AddComponent<TraingleScript>();
+			}
+			Room.Add("GreenBoxTopClose", 0, 0, false, triangles);
+			Room.Add("GreenBoxTopOpen", 0, 0, false, triangles);
+			Hit("RedKeySmall", 1.5f, -0.4f, triangles).AddComponent<RedKeySmall>();
+			GameObject door = Room.Add("DoorCloseup");
+			Hit("DoorArea", 0, 0, door).AddComponent<DoorAreaScript>();
+			Room.Add("GreenKeyInside", 0, 0, false, door);
+			Room.Add("RedKeyInside", 0, 0, false, door);
+		});
+		Host.Tap("ScrollSmall");
+		Host.Wait(2.5f);
+		Host.Tap("Box1");
+		Host.Tap("RedBoxTopOpen");
+		Assert.False(Host.Find("RedBoxTopClose").activeSelf);
+		foreach (int i in new[] { 3, 1, 4, 2 }) {
+			Host.Tap("Monster" + i);
+		}
+		Host.Tap("RedBoxTopOpen");
+		Host.Tap("GreenKeySmall");
+		Host.Wait(2.5f);
+		Host.Tap("BackBtn");
+		Host.Tap("Box2");
+		for (int i = 0; i < 12; i++) {
+			Turn(Host.Find("Traingle" + (i + 1)), angles[i]);
+		}
+		Assert.True(Host.Find("GreenBoxTopOpen").activeSelf);
+		Assert.Null(Host.Find("ScrollInventory"));
+		Host.Tap("RedKeySmall");
+		Host.Wait(2.5f);
+		Host.Tap("BackBtn");
+		Host.Tap("S16DoorClosed");
+		Host.Tap("GreenKeyInventory");
+		Host.Tap("DoorArea");
+		Host.Tap("RedKeyInventory");
+		Host.Tap("DoorArea");
+		Assert.True(Room.Complete(sc));
+		Host.Wait(2.5f);
+		Assert.False(Host.Find("DoorCloseup").activeSelf);
+		Assert.Equal("Scene16", Room.Leave("OpenedDoor"));
 	}
 }
