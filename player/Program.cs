@@ -43,6 +43,8 @@ while ((line = Console.ReadLine()) != null) {
 	} catch (Exception e) {
 		Console.WriteLine(e.GetType().Name + ": " + e.Message);
 	}
+	// The game runs on while the player reads.
+	Host.Wait(2.5f);
 	Show();
 }
 
