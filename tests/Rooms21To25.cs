@@ -22,6 +22,62 @@ public class Rooms21To25 {
 		Host.Tap(item);
 	}
 
+	// The door and its open view, which leads on.
+	static void Door(string closed, string opened) {
+		GameObject bg = Room.Add("Bg");
+		Hot(opened, 0, -1, bg).AddComponent<LoadNextLevelScript>();
+		Hot(closed, 0, -1, bg);
+	}
+
+	// Swaps symbols by taps until slot j (at x -1.5 + j/2) holds Symbol(valid[j] + 1).
+	static void SolveBoard(int[] valid) {
+		for (int j = 0; j < 6; j++) {
+			Vector2 slot = new Vector2(-1.5f + j * 0.5f, 0);
+			if ((Vector2)Host.Find("Symbol" + (valid[j] + 1)).transform.position != slot) {
+				Host.Tap("Symbol" + (valid[j] + 1));
+				Host.Tap(slot);
+			}
+		}
+	}
+
+	[Fact]
+	public void R24_SymbolBoardsGlobe() {
+		int[] valid1 = { 11, 9, 7, 3, 1, 5 }, valid2 = { 6, 4, 2, 0, 8, 10 };
+		SceneController sc = Room.Enter(25, () => {
+			foreach (string n in new[] { "ShelveZoomed", "S25BgForBox", "S25Hint1", "PuzzleBg", "SymboGlow", "Globe2", "Globe3Back", "Globe3Front" }) Room.Add(n);
+			GameObject board = Room.Add("S25PuzzleBg");
+			for (int j = 0; j < 6; j++) {
+				Hot("Symbol" + (valid1[j] + 1), -1.5f + j * 0.5f, 0, board);
+				Hot("Symbol" + (valid2[j] + 1), -1.5f + j * 0.5f, 0, board);
+			}
+			board.AddComponent<S25PuzzleScript>();
+			Hot("smallPuzzle1", -1.5f, -1).AddComponent<smallPuzzle>();
+			Hot("smallPuzzle2", -1, -1).AddComponent<smallPuzzle>();
+			Room.Add("Globe1", 1, 0.5f).AddComponent<GlobeScript>();
+			Hot("S25Key", 1, -1).AddComponent<S25KeyScript>();
+			Inv("S25KeyInv");
+			Door("S25DoorClossed", "S25DoorOpened");
+			Host.Find("S25DoorClossed").AddComponent<S25DoorClossed>();
+		});
+		Host.Tap("smallPuzzle1");
+		SolveBoard(valid1);
+		Vector3 at = Host.Find("Symbol12").transform.position;
+		Host.Tap("Symbol12");
+		Host.Tap("Symbol10");
+		Assert.Equal(at, Host.Find("Symbol12").transform.position);
+		Host.Tap("BackBtn");
+		Host.Tap("smallPuzzle2");
+		SolveBoard(valid2);
+		Assert.False(sc.isPopupSet());
+		Host.Wait(7.5f);
+		Host.Tap("S25Key");
+		Select("S25KeyInv");
+		Host.Tap("S25DoorClossed");
+		Assert.True(Room.Complete(sc));
+		Assert.True(Host.Find("S25DoorOpened").activeSelf);
+		Assert.Equal("Scene26", Room.Leave("S25DoorOpened"));
+	}
+
 	[Fact]
 	public void R25_ColourDoor() {
 		string[] colours = { "Orange", "White", "Blue", "Red", "Green", "Violet" };
