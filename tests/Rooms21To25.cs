@@ -12,9 +12,18 @@ public class Rooms21To25 {
 	}
 
 	// An inventory item: tapped in the bar to select it.
-	static GameObject Inv(string name) {
+	static void Inv(string name, string zoomed) {
 		Hot(name, 2.08f, 0).AddComponent<InventorySelectScript>();
-		return Room.Add(name.Replace("Inv", "") + "Zoomed");
+		Room.Add(zoomed);
+	}
+
+	static void Drag(Vector2 from, Vector2 to) {
+		Host.Press(from);
+		Host.Step();
+		Host.Drag(to);
+		Host.Step();
+		Host.Release();
+		Host.Step();
 	}
 
 	static void Select(string item) {
@@ -41,6 +50,67 @@ public class Rooms21To25 {
 	}
 
 	[Fact]
+	public void R21_EyePillarSwordPillar() {
+		int[] swords = { 1, 6, 3, 2, 5, 4, 7 };
+		SceneController sc = Room.Enter(22, () => {
+			GameObject eyes = Room.Add("S22PillerZoomed");
+			for (int i = 1; i <= 5; i++) {
+				Hot("Mask" + i, -1.5f + i * 0.5f, 0.8f, eyes);
+				Hot("Eye" + i, -1.5f + i * 0.5f, 0.2f, eyes);
+				Room.Add("EyeGlow" + i, -1.5f + i * 0.5f, 0.2f, false, eyes);
+			}
+			foreach (string n in new[] { "WoodenBrick1", "WoodenBrick2", "MaskGold" }) Room.Add(n, 0, 0, false, eyes);
+			eyes.AddComponent<EyePillerScript>();
+			Inv("WoodenBrick1Inv", "WoodenBrickZoomed");
+			GameObject pillar = Room.Add("S22Piller2Zoomed1");
+			Hot("BrickGap", 1, 0.3f, pillar).AddComponent<WoodenBrickSword>();
+			Room.Add("WoodenBrickForP2", 1, 0.3f, false, pillar);
+			for (int i = 1; i <= 7; i++) {
+				Hot("S22Sword" + i, -1.5f + i * 0.45f, -1.2f, pillar).AddComponent<SwordScript>();
+			}
+			pillar.AddComponent<SwordPillerScript>();
+			Hot("S22Key", -1, -1).AddComponent<S22KeyScript>();
+			Inv("S22keyInv", "S22KeyZoomed");
+			Door("S22DoorClosed", "S22DoorOpened");
+			Host.Find("S22DoorClosed").AddComponent<S22DoorClosed>();
+			Hot("smallPiller1", -2, -0.8f).AddComponent<smallPiller1Script>();
+			Hot("smallPiller2", -2, -0.2f).AddComponent<smallPiller2Script>();
+		});
+		Host.Tap("smallPiller1");
+		string[] eyeByBlinks = new string[5];
+		for (int i = 1; i <= 5; i++) {
+			Host.Tap("Mask" + i);
+			GameObject glow = Enumerable.Range(1, 5).Select(k => Host.Find("EyeGlow" + k)).Single(g => g.activeSelf);
+			int blinks = 1;
+			for (int f = 0; f < 400; f++) {
+				bool was = glow.activeSelf;
+				Host.Step();
+				if (!was && glow.activeSelf) blinks++;
+			}
+			eyeByBlinks[blinks - 1] = "Eye" + glow.name[^1];
+		}
+		foreach (string eye in eyeByBlinks.Reverse()) Drag(Host.Find(eye).transform.position, new Vector2(0, -0.5f));
+		Assert.True(Host.Find(eyeByBlinks[0]).activeSelf);
+		foreach (string eye in eyeByBlinks) Drag(Host.Find(eye).transform.position, new Vector2(0, -0.5f));
+		Host.Tap("BackBtn");
+		Host.Tap("smallPiller2");
+		Select("WoodenBrick1Inv");
+		Host.Tap("BrickGap");
+		Host.Wait(1);
+		for (int r = 0; r < 7; r++) {
+			Vector2 at = Host.Find("S22Sword" + swords[r]).transform.position;
+			Drag(at, new Vector2(at.x, -0.7f + r * 0.07f));
+		}
+		Host.Tap("S22Key");
+		Host.Tap("BackBtn");
+		Select("S22keyInv");
+		Host.Tap("S22DoorClosed");
+		Assert.True(Room.Complete(sc));
+		Assert.True(Host.Find("S22DoorOpened").activeSelf);
+		Assert.Equal("Scene23", Room.Leave("S22DoorOpened"));
+	}
+
+	[Fact]
 	public void R24_SymbolBoardsGlobe() {
 		int[] valid1 = { 11, 9, 7, 3, 1, 5 }, valid2 = { 6, 4, 2, 0, 8, 10 };
 		SceneController sc = Room.Enter(25, () => {
@@ -55,7 +125,7 @@ public class Rooms21To25 {
 			Hot("smallPuzzle2", -1, -1).AddComponent<smallPuzzle>();
 			Room.Add("Globe1", 1, 0.5f).AddComponent<GlobeScript>();
 			Hot("S25Key", 1, -1).AddComponent<S25KeyScript>();
-			Inv("S25KeyInv");
+			Inv("S25KeyInv", "S25KeyZoomed");
 			Door("S25DoorClossed", "S25DoorOpened");
 			Host.Find("S25DoorClossed").AddComponent<S25DoorClossed>();
 		});
