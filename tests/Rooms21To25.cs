@@ -34,8 +34,8 @@ public class Rooms21To25 {
 	// The door and its open view, which leads on.
 	static void Door(string closed, string opened) {
 		GameObject bg = Room.Add("Bg");
-		Hot(opened, 0, -1, bg).AddComponent<LoadNextLevelScript>();
-		Hot(closed, 0, -1, bg);
+		Hot(opened, 1.5f, -1.2f, bg).AddComponent<LoadNextLevelScript>();
+		Hot(closed, 1.5f, -1.2f, bg);
 	}
 
 	// Swaps symbols by taps until slot j (at x -1.5 + j/2) holds Symbol(valid[j] + 1).
@@ -108,6 +108,69 @@ public class Rooms21To25 {
 		Assert.True(Room.Complete(sc));
 		Assert.True(Host.Find("S22DoorOpened").activeSelf);
 		Assert.Equal("Scene23", Room.Leave("S22DoorOpened"));
+	}
+
+	[Fact]
+	public void R22_TileTattooKnobSlider() {
+		string rows = "YGBRBGYGGBRBGGBBBRBBBRRRVRRRBBBRBBBGGBRBGGYGBRBGY";
+		float[,] knobs = { { -0.9f, 0.7f }, { -1.066f, -0.417f }, { -0.295f, 0.895f }, { 0.116f, 0.884f }, { 0.491f, -0.107f }, { 0.485f, -0.405f } };
+		SceneController sc = Room.Enter(23, () => {
+			Hot("YellowBrickInHand", 1.2f, -0.4f).AddComponent<YellowBrick>();
+			Inv("YellowBrickToInv", "YellowBrickZoomed");
+			GameObject tattoo = Room.Add("S23PuzzleBg");
+			foreach (var (colour, count) in new[] { ("Iconblue", 20), ("Icongreen", 12), ("IconRed", 12), ("IconViolet", 1), ("Iconyellow", 4) }) {
+				for (int i = 1; i <= count; i++) Hot(colour + i, 0, 0, tattoo).GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
+			}
+			foreach (string n in new[] { "Hand1", "Hand2", "IconGlow", "PaperHintToInv", "S23HintBg", "S23Hint" }) Room.Add(n);
+			Hot("smallTatoo", -2, -0.4f).AddComponent<smallTatoo>();
+			tattoo.AddComponent<TattooScript>();
+			GameObject box = Room.Add("ToOpeneBox01");
+			Hot("KnobBox", 1.2f, 0.3f, box).AddComponent<KnobBoxScript>();
+			GameObject knobBox = Room.Add("ToOpeneBox02", 0, 0, false, box);
+			for (int p = 1; p <= 14; p++) {
+				int k = Math.Min((p - 1) / 2, p < 12 ? 4 : 5);
+				Hot("Path" + p, knobs[k, 0] + 0.15f, knobs[k, 1], knobBox).GetComponent<BoxCollider2D>().size = new Vector2(0.6f, 0.2f);
+			}
+			for (int k = 0; k < 6; k++) {
+				Hot("S23Knobe" + (k + 1), knobs[k, 0] + 0.3f, knobs[k, 1], knobBox).AddComponent<KnobScript>().GetComponent<BoxCollider2D>().size = new Vector2(0.25f, 0.25f);
+			}
+			knobBox.AddComponent<KnobPuzzleScript>();
+			Hot("S23BoxClosed", -1.8f, -1).AddComponent<S23BoxClosed>();
+			Room.Add("S23BoxOpened", -1.8f, -1);
+			Hot("S23key", 1, -1).AddComponent<S23keyScript>();
+			Inv("S23keyTOInv", "S23keyZoomed");
+			Door("S23DoorClosed", "DoorOpened");
+			Host.Find("S23DoorClosed").AddComponent<S23DoorClosed>();
+		});
+		Host.Tap("smallTatoo");
+		Vector2 Cell(int i) => new Vector2(-1.19f + i % 7 * 0.31f, 1.10f - i / 7 * 0.35f);
+		string Tile(int i) => Physics2D.OverlapPoint(Cell(i)).name;
+		string Want(int i) => "Icon" + new[] { "yellow", "green", "blue", "Red", "Violet" }["YGBRV".IndexOf(rows[i])];
+		for (int i = 0; i < 49; i++) {
+			if (!Tile(i).StartsWith(Want(i))) {
+				Host.Tap(Cell(i));
+				Host.Tap(Cell(Enumerable.Range(i + 1, 48 - i).First(j => Tile(j).StartsWith(Want(i)) && !Tile(j).StartsWith(Want(j)))));
+			}
+		}
+		Host.Wait(3.5f);
+		Assert.False(sc.isPopupSet());
+		Host.Tap("YellowBrickInHand");
+		Host.Tap("S23BoxClosed");
+		Select("YellowBrickToInv");
+		Host.Tap("KnobBox");
+		Vector2 knob1 = Host.Find("S23Knobe1").transform.position;
+		Drag(knob1, knob1 + new Vector2(0, 0.4f));
+		Assert.Equal(knob1, (Vector2)Host.Find("S23Knobe1").transform.position);
+		for (int k = 0; k < 6; k++) {
+			Drag(new Vector2(knobs[k, 0] + 0.3f, knobs[k, 1]), new Vector2(knobs[k, 0], knobs[k, 1]));
+		}
+		Host.Wait(3.5f);
+		Host.Tap("S23key");
+		Select("S23keyTOInv");
+		Host.Tap("S23DoorClosed");
+		Assert.True(Room.Complete(sc));
+		Assert.True(Host.Find("DoorOpened").activeSelf);
+		Assert.Equal("Scene24", Room.Leave("DoorOpened"));
 	}
 
 	[Fact]
