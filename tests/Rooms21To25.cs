@@ -173,6 +173,76 @@ public class Rooms21To25 {
 		Assert.Equal("Scene24", Room.Leave("DoorOpened"));
 	}
 
+	static void Finger(TouchPhase phase, Vector2 world) {
+		Host.SetTouches(new Touch { fingerId = 0, phase = phase, position = Camera.main.WorldToScreenPoint(world) });
+		Host.Step();
+	}
+
+	[Fact]
+	public void R23_ClipsSymbolsStoneCoin() {
+		string[] symbols = { "Yellow", "Violet", "Green", "Red" };
+		SceneController sc = Room.Enter(24, () => {
+			GameObject puzzle = Room.Add("PuzzleBg");
+			for (int i = 1; i <= 6; i++) {
+				Hot("WhiteGem" + i, -1.5f + i * 0.5f, 0.3f, puzzle);
+				Room.Add("ClipClosed" + i, 0, 0, false, puzzle);
+			}
+			Hot("GreenGem", 1, 0.3f, puzzle).AddComponent<GreenGemScript>();
+			puzzle.AddComponent<S24PuzzleScript>();
+			Inv("GreenGemInv", "GreenGemZoomed");
+			foreach (string n in new[] { "GreenGemOnPot", "PotTop", "StoneGlow", "HintBgForSculptureStone", "doorLeftside", "doorRightside", "ToHideStones" }) Room.Add(n);
+			foreach (string n in symbols) {
+				Hot(n + "Symbol", 0, 0.5f).transform.position = new Vector3(0, 0.5f, -1);
+				Inv(n + "SymbolInv", n + "SymbolZoomed");
+			}
+			GameObject stoneBg = Room.Add("StoneBg");
+			for (int i = 1; i <= 4; i++) Hot("stonePot" + i, -2 + i * 0.5f, -0.5f, stoneBg);
+			Room.Add("Stone", 1, -0.26f, false, stoneBg);
+			Hot("Coin", 1, -0.3f, stoneBg).AddComponent<S24CoinScript>();
+			Hot("StoneLift", 1, -0.26f, stoneBg).AddComponent<S24StoneScript>();
+			Inv("CoinInv", "CoinZoomed");
+			GameObject sculpture = Room.Add("SculpureZoomed");
+			for (int i = 1; i <= 6; i++) Hot("StonePressEffect" + i, -2 + i * 0.5f, -0.5f, sculpture);
+			Hot("Head", 1, 0.3f, sculpture).AddComponent<CoinOnhead>();
+			Hot("doorframe", 1.2f, -1.3f, Room.Add("Bg")).AddComponent<S24DorframeScript>();
+			Hot("smallPuzzle", -2, -1.3f).AddComponent<S24SmallPuzzle>();
+			Hot("smallBottle", -1.4f, -1.3f).AddComponent<smallBottleScript>();
+			Hot("smallStone", -0.8f, -1.3f).AddComponent<S24SmallStone>();
+			Hot("smallSculpture", -0.2f, -1.3f).AddComponent<S24SmallSculpture>();
+			Hot("smallHint", 0.4f, -1.3f).AddComponent<S24SmallHint>();
+		});
+		Host.Tap("smallPuzzle");
+		foreach (int gem in new[] { 2, 3, 5, 4 }) Host.Tap("WhiteGem" + gem);
+		Host.Tap("GreenGem");
+		Host.Tap("BackBtn");
+		Select("GreenGemInv");
+		Host.Tap("smallBottle");
+		Host.Wait(4.5f);
+		foreach (string n in symbols) Host.Tap(n + "Symbol");
+		Host.Tap("smallStone");
+		Select("GreenSymbolInv");
+		Host.Tap("stonePot1");
+		Assert.True(Host.Find("GreenSymbolInv").activeSelf);
+		for (int i = 0; i < 4; i++) {
+			Select(symbols[i] + "SymbolInv");
+			Host.Tap("stonePot" + (i + 1));
+		}
+		Vector2 stone = Host.Find("StoneLift").transform.position;
+		Finger(TouchPhase.Began, stone);
+		Finger(TouchPhase.Moved, stone + Vector2.up * 1.4f);
+		Finger(TouchPhase.Ended, stone + Vector2.up * 1.4f);
+		Host.SetTouches();
+		Host.Tap("Coin");
+		Host.Tap("BackBtn");
+		Host.Tap("smallSculpture");
+		Select("CoinInv");
+		Host.Tap("Head");
+		foreach (int s in new[] { 5, 2, 6, 3, 4, 1 }) Host.Tap("StonePressEffect" + s);
+		Host.Wait(8);
+		Assert.True(Room.Complete(sc));
+		Assert.Equal("Scene25", Room.Leave("doorframe"));
+	}
+
 	[Fact]
 	public void R24_SymbolBoardsGlobe() {
 		int[] valid1 = { 11, 9, 7, 3, 1, 5 }, valid2 = { 6, 4, 2, 0, 8, 10 };
