@@ -12,9 +12,9 @@ public class Rooms21To25 {
 	}
 
 	// An inventory item: tapped in the bar to select it.
-	static void Inv(string name, string zoomed) {
+	static void Inv(string name, string zoomed = null) {
 		Hot(name, 2.08f, 0).AddComponent<InventorySelectScript>();
-		Room.Add(zoomed);
+		if (zoomed != null) Room.Add(zoomed);
 	}
 
 	static void Drag(Vector2 from, Vector2 to) {
@@ -121,7 +121,14 @@ public class Rooms21To25 {
 			foreach (var (colour, count) in new[] { ("Iconblue", 20), ("Icongreen", 12), ("IconRed", 12), ("IconViolet", 1), ("Iconyellow", 4) }) {
 				for (int i = 1; i <= count; i++) Hot(colour + i, 0, 0, tattoo).GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);
 			}
-			foreach (string n in new[] { "Hand1", "Hand2", "IconGlow", "PaperHintToInv", "S23HintBg", "S23Hint" }) Room.Add(n);
+			foreach (string n in new[] { "Hand1", "Hand2", "IconGlow", "S23HintBg", "S23Hint" }) Room.Add(n);
+			Hot("Paper", 0.4f, -0.4f).AddComponent<PaperScript>();
+			Inv("PaperHintToInv", "PaperHintZoomed");
+			Hot("Cloth", -0.2f, -0.4f).AddComponent<ClothScript>();
+			Inv("ClothToInv", "ClothZoomed");
+			GameObject dusts = Room.Add("Dusts");
+			for (int i = 0; i <= 36; i++) Hot(i == 0 ? "Dust" : "Dust" + i, -1.2f + i % 10 * 0.2f, -1 - i / 10 * 0.2f, dusts).GetComponent<BoxCollider2D>().size = new Vector2(0.15f, 0.15f);
+			dusts.AddComponent<DustRemove>();
 			Hot("smallTatoo", -2, -0.4f).AddComponent<smallTatoo>();
 			tattoo.AddComponent<TattooScript>();
 			GameObject box = Room.Add("ToOpeneBox01");
@@ -142,6 +149,11 @@ public class Rooms21To25 {
 			Door("S23DoorClosed", "DoorOpened");
 			Host.Find("S23DoorClosed").AddComponent<S23DoorClosed>();
 		});
+		Host.Tap("Paper");
+		Host.Tap("Cloth");
+		Select("ClothToInv");
+		for (int i = 0; i <= 36; i++) Host.Tap(i == 0 ? "Dust" : "Dust" + i);
+		Assert.Null(Host.Find("ClothToInv"));
 		Host.Tap("smallTatoo");
 		Vector2 Cell(int i) => new Vector2(-1.19f + i % 7 * 0.31f, 1.10f - i / 7 * 0.35f);
 		string Tile(int i) => Physics2D.OverlapPoint(Cell(i)).name;
@@ -154,6 +166,7 @@ public class Rooms21To25 {
 		}
 		Host.Wait(3.5f);
 		Assert.False(sc.isPopupSet());
+		Assert.Null(Host.Find("PaperHintToInv"));
 		Host.Tap("YellowBrickInHand");
 		Host.Tap("S23BoxClosed");
 		Select("YellowBrickToInv");
@@ -247,7 +260,23 @@ public class Rooms21To25 {
 	public void R24_SymbolBoardsGlobe() {
 		int[] valid1 = { 11, 9, 7, 3, 1, 5 }, valid2 = { 6, 4, 2, 0, 8, 10 };
 		SceneController sc = Room.Enter(25, () => {
-			foreach (string n in new[] { "ShelveZoomed", "S25BgForBox", "S25Hint1", "PuzzleBg", "SymboGlow", "Globe2", "Globe3Back", "Globe3Front" }) Room.Add(n);
+			foreach (string n in new[] { "S25Hint1", "SymboGlow", "Globe2", "Globe3Back", "Globe3Front", "SandCover02" }) Room.Add(n);
+			GameObject shelf = Room.Add("ShelveZoomed"), box = Room.Add("S25BgForBox"), tiles = Room.Add("PuzzleBg");
+			Hot("Stone", -2, -0.4f).AddComponent<StoneScript>();
+			Hot("ShelveGlass", 0, 0.3f, shelf).AddComponent<ShelveGlass>();
+			Room.Add("ShelveGlass02", 0, 0.3f, false, shelf);
+			Hot("Knife", 0.5f, 0.3f, shelf).AddComponent<ShelfKnife>();
+			Hot("S25PaperHint1", 1, 1).AddComponent<S25PaperHint1>();
+			Hot("SandCover", -0.5f, -1).AddComponent<SandCover>();
+			Hot("S25BoxClosed", 0, 0.3f, box).AddComponent<S25BoxClosed>();
+			Hot("S25PaperHint2", 0.5f, 0.3f, box).AddComponent<S25PaperHint2>();
+			foreach (string n in new[] { "S25BoxOpened1", "S25BoxOpened2" }) Room.Add(n, 0, 0, false, box);
+			for (int i = 0; i < 9; i++) Hot("Puzzle" + (i + 1), -1.5f + i % 5 * 0.5f, i < 5 ? 0.5f : -0.2f, tiles);
+			tiles.AddComponent<S25Puzzle2Script>();
+			foreach (var (n, z) in new[] { ("S25StoneInv", "S25StoneZoomed"), ("S25KnifeInv", "S25KnifeZoomed"), ("S25PaperHintInv1", null), ("S25PaperHintInv2", "S25PaperHintZoomed2") }) Inv(n, z);
+			Hot("smallGlass", -2, 0.2f).AddComponent<smallGlass>();
+			Hot("S25BoxSmall", 0, -1).AddComponent<S25BoxSmall>();
+			Hot("smallPuzzle3", 0.5f, -1).AddComponent<smallPuzzle3>();
 			GameObject board = Room.Add("S25PuzzleBg");
 			for (int j = 0; j < 6; j++) {
 				Hot("Symbol" + (valid1[j] + 1), -1.5f + j * 0.5f, 0, board);
@@ -262,6 +291,29 @@ public class Rooms21To25 {
 			Door("S25DoorClossed", "S25DoorOpened");
 			Host.Find("S25DoorClossed").AddComponent<S25DoorClossed>();
 		});
+		Host.Tap("Stone");
+		Host.Tap("smallGlass");
+		Select("S25StoneInv");
+		Host.Tap("ShelveGlass");
+		Host.Tap("Knife");
+		Host.Tap("BackBtn");
+		Select("S25KnifeInv");
+		Host.Tap("SandCover");
+		Host.Wait(2);
+		Host.Tap("S25PaperHint1");
+		Host.Tap("S25BoxSmall");
+		Host.Tap("S25BoxClosed");
+		Host.Tap("S25PaperHint2");
+		Host.Tap("BackBtn");
+		Host.Tap("smallPuzzle3");
+		for (int i = 1; i <= 9; i++) {
+			for (int t = (4 - (int)Math.Round(Host.Find("Puzzle" + i).transform.eulerAngles.z / 90)) % 4; t > 0; t--) Host.Tap("Puzzle" + i);
+		}
+		Host.Wait(4.5f);
+		Assert.False(Host.Find("Puzzle1").activeSelf);
+		Host.Tap("BackBtn");
+		Host.Wait(2);
+		Assert.True(Host.Find("S25PaperHintInv1").activeSelf && Host.Find("S25PaperHintInv2").activeSelf);
 		Host.Tap("smallPuzzle1");
 		SolveBoard(valid1);
 		Vector3 at = Host.Find("Symbol12").transform.position;
