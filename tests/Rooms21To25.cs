@@ -347,9 +347,31 @@ public class Rooms21To25 {
 				Hot("S26" + colours[i] + "Icon", -1.5f + i * 0.5f, -1, doorLock);
 			}
 			doorLock.AddComponent<DoorIconScript>();
-			foreach (string n in new[] { "S26BoxBg", "WheelZoomed", "FloorZoomed" }) Room.Add(n);
+			GameObject box = Room.Add("S26BoxBg");
+			string[] arrows = { "VioleteArrow", "BlueArrow", "RedArrow", "YellowArrow" };
+			for (int i = 0; i < 4; i++) Hot(arrows[i], -1.2f + i * 0.8f, 0.4f, box).AddComponent<SmallArrowScript>();
+			foreach (string n in new[] { "BoxClosedZoomed", "BoxOpenedFront", "BoxOpenedBack" }) Room.Add(n, 0, 0, false, box);
+			Hot("PrismInBox", 0, -0.5f, box).AddComponent<PrismInBox>();
+			box.AddComponent<SmallArrowBoxScript>();
+			Inv("PrismInv", "PrismZoomed");
+			Hot("BoxClosed", -1.5f, -0.3f).AddComponent<BoxClossedScript>();
+			foreach (string n in new[] { "BoxOpened", "WheelZoomed", "FloorZoomed", "PrismOnPiller", "RayFronRoof", "WhiteRay", "YellowRay", "BlueRay", "RedRay", "GreenRay", "VioleteRay" }) Room.Add(n);
+			Hot("Glow", 0.8f, 0.6f).AddComponent<GlowScript>();
+			Hot("PillerTop", 0.8f, -0.5f).AddComponent<PillerTopScript>();
 			Hot("smallWheel", -1.5f, 0.5f).AddComponent<smallWheelScript>();
 		});
+		Host.Tap("BoxClosed");
+		foreach (var (arrow, angle) in new[] { ("VioleteArrow", 135), ("BlueArrow", 316), ("YellowArrow", 181) }) {
+			Vector2 at = Host.Find(arrow).transform.position;
+			Drag(at + Vector2.right * 0.15f, at + new Vector2(Mathf.Cos(angle * Mathf.Deg2Rad), Mathf.Sin(angle * Mathf.Deg2Rad)) * 0.15f);
+		}
+		Host.Tap("PrismInBox");
+		Host.Tap("BackBtn");
+		Select("PrismInv");
+		Drag(Host.Find("PillerTop").transform.position, new Vector2(0.8f, -0.39f));
+		Host.Tap("Glow");
+		Assert.True(Host.Find("FloorZoomed").activeSelf);
+		Host.Tap("BackBtn");
 		Host.Tap("Door");
 		Assert.True(sc.isPopupSet());
 		for (int i = 0; i < 6; i++) {
