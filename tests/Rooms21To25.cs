@@ -231,7 +231,7 @@ public class Rooms21To25 {
 		Select("GreenGemInv");
 		Host.Tap("smallBottle");
 		Host.Wait(4.5f);
-		foreach (string n in symbols) Host.Tap(n + "Symbol");
+		foreach (string _ in symbols) Host.Tap(symbols.Select(n => n + "Symbol").First(n => Host.Find(n).activeSelf));
 		Host.Tap("smallStone");
 		Select("GreenSymbolInv");
 		Host.Tap("stonePot1");
@@ -306,8 +306,9 @@ public class Rooms21To25 {
 		Host.Tap("S25PaperHint2");
 		Host.Tap("BackBtn");
 		Host.Tap("smallPuzzle3");
+		// Tile 1 turns a full round if it starts upright, so the check always runs.
 		for (int i = 1; i <= 9; i++) {
-			for (int t = (4 - (int)Math.Round(Host.Find("Puzzle" + i).transform.eulerAngles.z / 90)) % 4; t > 0; t--) Host.Tap("Puzzle" + i);
+			for (int t = 4 - (int)Math.Round(Host.Find("Puzzle" + i).transform.eulerAngles.z / 90); t % 4 > 0 || i == 1 && t > 0; t--) Host.Tap("Puzzle" + i);
 		}
 		Host.Wait(4.5f);
 		Assert.False(Host.Find("Puzzle1").activeSelf);
@@ -377,7 +378,8 @@ public class Rooms21To25 {
 		for (int i = 0; i < 6; i++) {
 			Vector2 slot = new Vector2(-1.5f + i * 0.5f, -1);
 			string now = Physics2D.OverlapPoint(slot).name;
-			int taps = (i - Array.FindIndex(colours, c => now.Contains(c)) + 6) % 6;
+			// Slot 0 cycles a full round if it starts right, so the check always runs.
+			int taps = (i - Array.FindIndex(colours, c => now.Contains(c)) + 6) % 6 + (i == 0 && now.Contains(colours[0]) ? 6 : 0);
 			for (int t = 0; t < taps; t++) Host.Tap(slot);
 		}
 		Host.Wait(2.5f);
