@@ -72,8 +72,15 @@ public static class Layouts {
 		B("BackBtn", menu);
 		GameObject games = O("GamesPanel");
 		games.AddComponent<AdsPanelScript>();
-		GameObject icons = O("AdsIcons", games);
-		foreach (string n in new[] { "EscapeGameGymEscape", "EscapeGameBankEscape" }) B(n, icons);
+		// The games strip: SmallAdsPanelScript reads taps on its collider against the 12 icons' places.
+		games.AddComponent<SmallAdsPanelScript>();
+		GameObject icons = O("SmallAdsIcons", games);
+		icons.transform.position = new Vector3(0, -1.2f, 1);
+		icons.AddComponent<BoxCollider2D>().size = new Vector2(12, 1.22f);
+		string[] iconNames = { "GrandOakEscapeS", "GymEscape", "HauntedHouseSmall", "HospitalEscape2", "GarageEscape", "BankEscape", "LibraryEscape", "FireHouseSmall", "ChristmasEscape", "CaveEscape", "StoreEscape", "HospitalEscape" };
+		for (int i = 0; i < iconNames.Length; i++) {
+			O(iconNames[i], icons).transform.position = new Vector3(i - 5.5f, -1.2f, 1);
+		}
 		B("AdsClose", games);
 
 		GameObject panel = O("settingsPanel");

@@ -49,6 +49,11 @@ while ((line = Console.ReadLine()) != null) {
 }
 
 static void Show() {
+	// What the game asked of the device: addresses, movies, mail.
+	foreach (string request in Host.Requests) {
+		Console.WriteLine("asked: " + request);
+	}
+	Host.Requests.Clear();
 	Console.WriteLine("scene: " + Application.loadedLevelName);
 	Console.WriteLine("tappable: " + string.Join(", ", Resources.FindObjectsOfTypeAll<Collider2D>()
 		.Where(c => c.enabled && c.gameObject.activeInHierarchy).Select(c => c.name + " (" + c.transform.position.x.ToString("0.##", CultureInfo.InvariantCulture)

@@ -18,7 +18,7 @@ public class AdsPanelScript : MonoBehaviour
 		
 		spriteResolver=GameController.controller.getSpriteResolver();
 		
-		adsIcons=transform.FindChild("AdsIcons").gameObject;
+		adsIcons=transform.FindChild("SmallAdsIcons").gameObject;
 		adsClose=transform.FindChild("AdsClose").gameObject;
 		
 		gameObject.SetActive(false);
@@ -48,12 +48,6 @@ public class AdsPanelScript : MonoBehaviour
 				gameObject.SetActive(false);
 				
 				GameController.controller.resetAllColliders(true);
-				GameController.controller.playSound("Click");
-			}
-			else if(touchedObj!=null && touchedObj.transform.parent==adsIcons.transform)
-			{
-				Application.OpenURL("market://details?id=com.neodots."+touchedObj.name+"&hl=en");
-				
 				GameController.controller.playSound("Click");
 			}
 		}

@@ -269,9 +269,8 @@ public class MenuTests {
 		Host.Wait(2.5f);
 		Assert.True(Shown("GamesPanel"));
 		Assert.False(Host.Find("Box").GetComponent<BoxCollider2D>().enabled);
-		GameObject icon = Host.Find("AdsIcons").transform.Cast<Transform>().First().gameObject;
-		Host.Tap(icon.name);
-		Assert.Contains(Host.Requests, r => r.StartsWith("OpenURL market://details?id=") && r.Contains(icon.name));
+		Host.Tap("GymEscape");
+		Assert.Contains(Host.Requests, r => r.StartsWith("OpenURL market://details?id=") && r.Contains("EscapeGameGymEscape&"));
 		Host.Tap("AdsClose");
 		Assert.False(Shown("GamesPanel"));
 		Assert.True(Host.Find("Box").GetComponent<BoxCollider2D>().enabled);
