@@ -93,4 +93,33 @@ public class RoomMachinery {
 		Assert.True(Host.Find("Updates").activeSelf);
 		Assert.Contains("\"completedLevel\":\"Level30\"", Saved());
 	}
+
+	// A replay drops the items taken in the room; its own items, of the same names, are the ones played again.
+	[Fact]
+	public void ReplayedRoomStartsAgainWithoutItsTakenItems() {
+		SceneController scene = Room.Enter(1, Rooms1To5.R1);
+		for (int i = 0; i < 3; i++) {
+			Host.Tap("wolfCoffin2");
+		}
+		Host.Wait(1.1f);
+		Host.Tap("S1Key");
+		Host.Wait(2.5f);
+		GameObject taken = Host.Find("S1KeyInv");
+		Host.Tap("SettingBtn");
+		Host.Tap("Replay");
+		Host.Tap("YesBtn");
+		Host.Step(3);
+		Assert.True(taken == null);
+		Assert.False(Host.Find("S1KeyInv").activeSelf);
+		scene = Camera.main.GetComponent<SceneController>();
+		for (int i = 0; i < 3; i++) {
+			Host.Tap("wolfCoffin2");
+		}
+		Host.Wait(1.1f);
+		Host.Tap("S1Key");
+		Host.Wait(2.5f);
+		Host.Tap("S1KeyInv");
+		Host.Tap("DoorClosed");
+		Assert.True(Room.Complete(scene));
+	}
 }
