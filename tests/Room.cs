@@ -26,6 +26,23 @@ static class Room {
 		return go;
 	}
 
+	// An inventory item: parked in the bar by the room's script, tapped to select.
+	public static GameObject Item(string name) {
+		GameObject go = Add(name, 2.08f, 0, true);
+		go.AddComponent<InventorySelectScript>();
+		return go;
+	}
+
+	// A press at one point, a move to another, and a release there.
+	public static void Drag(Vector2 from, Vector2 to) {
+		Host.Press(from);
+		Host.Step();
+		Host.Drag(to);
+		Host.Step();
+		Host.Release();
+		Host.Step();
+	}
+
 	public static bool Complete(SceneController sceneController) {
 		return (bool)typeof(SceneController).GetField("levelComplete", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sceneController);
 	}

@@ -13,7 +13,7 @@ public class RoomMachinery {
 			Rooms1To5.R1();
 			Room.Add("Rod", -1.7f, 0.5f, true).AddComponent<S4Rod>();
 			Room.Add("RodeZoomed");
-			Rooms1To5.Item("Rode01");
+			Room.Item("Rode01");
 			Room.Add("S2BgForDoor");
 			Room.Add("S2DoorClosed", 1.2f, 0.6f, true).AddComponent<S2DoorClosedScript>();
 		});

@@ -3,12 +3,7 @@ using Xunit;
 
 public class Rooms11To15 {
 	static void DragTo(GameObject obj, Vector2 to) {
-		Host.Press(obj.transform.position);
-		Host.Step();
-		Host.Drag(to);
-		Host.Step();
-		Host.Release();
-		Host.Step();
+		Room.Drag(obj.transform.position, to);
 	}
 
 	static GameObject Hit(string name, float x, float y, GameObject parent = null) {

@@ -32,12 +32,7 @@ public class Rooms16To20 {
 	}
 
 	static void Drag(string name, Vector2 to) {
-		Host.Press(Host.Find(name).transform.position);
-		Host.Step();
-		Host.Drag(to);
-		Host.Step();
-		Host.Release();
-		Host.Step();
+		Room.Drag(Host.Find(name).transform.position, to);
 	}
 
 	[Fact]

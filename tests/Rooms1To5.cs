@@ -2,13 +2,6 @@ using UnityEngine;
 using Xunit;
 
 public class Rooms1To5 {
-	// An inventory item: parked in the bar by the room's script, tapped to select.
-	internal static GameObject Item(string name) {
-		GameObject go = Room.Add(name, 2.08f, 0, true);
-		go.AddComponent<InventorySelectScript>();
-		return go;
-	}
-
 	// The open door, hidden by the room's script, inside the group its zoom moves.
 	internal static GameObject Door(string name, float x = 0, float y = 0.9f) {
 		GameObject door = Room.Add(name, x, y, true, Room.Add("Bg"));
@@ -21,7 +14,7 @@ public class Rooms1To5 {
 		Room.Add("wolfCoffin2", 0.8f, -0.3f, true);
 		Room.Add("S1Key", 0, -1.2f, true).AddComponent<Key01>();
 		Room.Add("S1KeyZoomed");
-		Item("S1KeyInv");
+		Room.Item("S1KeyInv");
 		Room.Add("DoorClosed", 0, 0.9f, true).AddComponent<DoorClosedScript>();
 		Door("DoorOpened");
 	}
@@ -146,7 +139,7 @@ public class Rooms1To5 {
 	static void R4() {
 		Room.Add("Rod", -1.6f, -0.6f, true).AddComponent<S4Rod>();
 		Room.Add("RodeZoomed");
-		Item("Rode01");
+		Room.Item("Rode01");
 		Room.Add("Boxopened", -1.2f, 0.4f, true).AddComponent<Boxopened>();
 		GameObject box = Room.Add("BoxZoomed");
 		box.AddComponent<BoxZoomedScript>();
@@ -161,7 +154,7 @@ public class Rooms1To5 {
 			junk.AddComponent<BoxObjectScript>();
 		}
 		Room.Add("SwordZoomed", 0, 0, false, box);
-		Item("Sword01");
+		Room.Item("Sword01");
 		Room.Add("Sword", -0.3f, 0.2f, true, box).AddComponent<SwordInBox>();
 		Room.Add("DoorClosed", 0.9f, 0.6f, true).AddComponent<S4DoorClosed>();
 		Room.Add("Rope", 0.9f, -0.2f, true).AddComponent<smallDoorRope>();
@@ -230,7 +223,7 @@ public class Rooms1To5 {
 		foreach (string n in new[] { "pot5", "pot6", "PP8" }) Room.Add(n, 0.8f, -0.4f);
 		Room.Add("S5Key", 0, -1.1f, true).AddComponent<S5KeyScript>();
 		Room.Add("S5keyZoomed");
-		Item("S5KeyInv");
+		Room.Item("S5KeyInv");
 		Room.Add("Gem008", 0, -1.1f);
 		Room.Add("S1DoorClosed", 0, 0.9f, true).AddComponent<S5DoorClosed>();
 		Door("doorOpen");

@@ -17,15 +17,6 @@ public class Rooms21To25 {
 		if (zoomed != null) Room.Add(zoomed);
 	}
 
-	static void Drag(Vector2 from, Vector2 to) {
-		Host.Press(from);
-		Host.Step();
-		Host.Drag(to);
-		Host.Step();
-		Host.Release();
-		Host.Step();
-	}
-
 	static void Select(string item) {
 		Host.Wait(2);
 		Host.Tap(item);
@@ -89,9 +80,9 @@ public class Rooms21To25 {
 			}
 			eyeByBlinks[blinks - 1] = "Eye" + glow.name[^1];
 		}
-		foreach (string eye in eyeByBlinks.Reverse()) Drag(Host.Find(eye).transform.position, new Vector2(0, -0.5f));
+		foreach (string eye in eyeByBlinks.Reverse()) Room.Drag(Host.Find(eye).transform.position, new Vector2(0, -0.5f));
 		Assert.True(Host.Find(eyeByBlinks[0]).activeSelf);
-		foreach (string eye in eyeByBlinks) Drag(Host.Find(eye).transform.position, new Vector2(0, -0.5f));
+		foreach (string eye in eyeByBlinks) Room.Drag(Host.Find(eye).transform.position, new Vector2(0, -0.5f));
 		Host.Tap("BackBtn");
 		Host.Tap("smallPiller2");
 		Select("WoodenBrick1Inv");
@@ -99,7 +90,7 @@ public class Rooms21To25 {
 		Host.Wait(1);
 		for (int r = 0; r < 7; r++) {
 			Vector2 at = Host.Find("S22Sword" + swords[r]).transform.position;
-			Drag(at, new Vector2(at.x, -0.7f + r * 0.07f));
+			Room.Drag(at, new Vector2(at.x, -0.7f + r * 0.07f));
 		}
 		Host.Tap("S22Key");
 		Host.Tap("BackBtn");
@@ -172,10 +163,10 @@ public class Rooms21To25 {
 		Select("YellowBrickToInv");
 		Host.Tap("KnobBox");
 		Vector2 knob1 = Host.Find("S23Knobe1").transform.position;
-		Drag(knob1, knob1 + new Vector2(0, 0.4f));
+		Room.Drag(knob1, knob1 + new Vector2(0, 0.4f));
 		Assert.Equal(knob1, (Vector2)Host.Find("S23Knobe1").transform.position);
 		for (int k = 0; k < 6; k++) {
-			Drag(new Vector2(knobs[k, 0] + 0.3f, knobs[k, 1]), new Vector2(knobs[k, 0], knobs[k, 1]));
+			Room.Drag(new Vector2(knobs[k, 0] + 0.3f, knobs[k, 1]), new Vector2(knobs[k, 0], knobs[k, 1]));
 		}
 		Host.Wait(3.5f);
 		Host.Tap("S23key");
@@ -364,12 +355,12 @@ public class Rooms21To25 {
 		Host.Tap("BoxClosed");
 		foreach (var (arrow, angle) in new[] { ("VioleteArrow", 135), ("BlueArrow", 316), ("YellowArrow", 181) }) {
 			Vector2 at = Host.Find(arrow).transform.position;
-			Drag(at + Vector2.right * 0.15f, at + new Vector2(Mathf.Cos(angle * Mathf.Deg2Rad), Mathf.Sin(angle * Mathf.Deg2Rad)) * 0.15f);
+			Room.Drag(at + Vector2.right * 0.15f, at + new Vector2(Mathf.Cos(angle * Mathf.Deg2Rad), Mathf.Sin(angle * Mathf.Deg2Rad)) * 0.15f);
 		}
 		Host.Tap("PrismInBox");
 		Host.Tap("BackBtn");
 		Select("PrismInv");
-		Drag(Host.Find("PillerTop").transform.position, new Vector2(0.8f, -0.39f));
+		Room.Drag(Host.Find("PillerTop").transform.position, new Vector2(0.8f, -0.39f));
 		Host.Tap("Glow");
 		Assert.True(Host.Find("FloorZoomed").activeSelf);
 		Host.Tap("BackBtn");

@@ -12,10 +12,6 @@ public class Rooms26To31 {
 		return go.AddComponent<T>();
 	}
 
-	static void Inv(string name) {
-		With<InventorySelectScript>(Add(name, 2.08f, 0, true));
-	}
-
 	static void Door(string name, GameObject parent) {
 		With<LoadNextLevelScript>(Add(name, parent.transform.position.x, parent.transform.position.y, true, parent));
 	}
@@ -34,15 +30,6 @@ public class Rooms26To31 {
 		return T(Host.Find(name).transform.position, phase);
 	}
 
-	static void Drag(Vector2 from, Vector2 to) {
-		Host.Press(from);
-		Host.Step();
-		Host.Drag(to);
-		Host.Step();
-		Host.Release();
-		Host.Step();
-	}
-
 	[Fact]
 	public void R26_WaterWheelMirrorRay() {
 		SceneController sc = Enter(26, () => {
@@ -51,7 +38,7 @@ public class Rooms26To31 {
 			Add("BoxClosed", -2, -1, true);
 			With<LubricantBottel>(Add("LubricantInBox", -2, 0, true));
 			Add("LubricantZoomed");
-			Inv("Lubricant1");
+			Item("Lubricant1");
 			foreach (string n in new[] { "Boxopened01", "Boxopened02", "Flower1", "Flower2", "WaterLevel", "S27Water1", "S27Water2", "PotParanet", "RayFromPot" }) Add(n);
 			Add("GateWallPopUp", -1, 1, true);
 			GameObject bg = Add("BG02");
@@ -118,7 +105,7 @@ public class Rooms26To31 {
 			With<S28BgScript>(bg);
 			Add("Mirror1");
 			foreach (string n in new[] { "BirdZoomed1", "BirdZoomed22", "SymbolZoomed", "ballZoomed", "MirrorZoomed", "DoorOpened02" }) Add(n);
-			foreach (string n in new[] { "BirdInv1", "BirdInv2", "MirrorInv", "SymbolInv", "BallInv", "StoneInv1", "StoneInv2", "StoneInv3" }) Inv(n);
+			foreach (string n in new[] { "BirdInv1", "BirdInv2", "MirrorInv", "SymbolInv", "BallInv", "StoneInv1", "StoneInv2", "StoneInv3" }) Item(n);
 			for (int i = 0; i < 3; i++) Add("StoneZoomed" + (i + 1), -1.6f + 0.9f * i, 0, true);
 			With<birdInScene1>(Add("Bird1", -1.5f, 1, true));
 			With<birdInScene2>(Add("Bird2", -0.5f, 1, true));
@@ -245,7 +232,7 @@ public class Rooms26To31 {
 			Add("DefferanceRefPos", 0.6f, 0.5f);
 			With<KeyDoubleBall>(Add("Key", 0, 0.8f, true));
 			Add("KeyZoomwd");
-			Inv("KeyInventory");
+			Item("KeyInventory");
 			With<DoorClosedThirtyTwo>(Add("DoorClosed", 0, -1, true));
 			With<LoadNextLevelScript>(Add("OpenedDoor", 0, -1, true, Add("Bg")));
 		});
@@ -277,8 +264,8 @@ public class Rooms26To31 {
 			With<smallMummy>(Add("smallMummy", 0.5f, -1, true));
 			With<SceneIconScript>(Add("SceneIcon", -1, 1, true));
 			foreach (string n in new[] { "IconZoomed", "GemYellowZoom", "BGBack", "BG2", "ClimaxBg", "StoneDoor", "StoneDoor02", "Stuck", "Congrats", "Escaped" }) Add(n);
-			Inv("IconInventory");
-			Inv("GemYellowInv");
+			Item("IconInventory");
+			Item("GemYellowInv");
 			With<StoneDoorScript>(Add("StoneDoorObj"));
 			With<ExitPath>(Add("ExitPath", 0, 0, true));
 			for (int i = 1; i <= 12; i++) Add("Dust" + i);
@@ -332,7 +319,7 @@ public class Rooms26To31 {
 			With<InventorySelectPaperHint>(Add("PaperHintInv", 2.08f, 0, true));
 			With<PaperRollSelect>(Add("PaperRoll", -1, -1.2f, true));
 			With<SwordSelect>(Add("Sword", 0, -1.2f, true));
-			foreach (string n in new[] { "Key4Inv", "BallsToInv", "Key2Inv", "key5Inv", "Key1Inv", "key3Inv", "SwordToInv" }) Inv(n);
+			foreach (string n in new[] { "Key4Inv", "BallsToInv", "Key2Inv", "key5Inv", "Key1Inv", "key3Inv", "SwordToInv" }) Item(n);
 			foreach (string n in new[] { "Key04Zoomed", "paperhintZoomed", "Key02Zoomed", "SwordZoomed", "BallsZoomed", "Key05Zoomed", "Key03Zoomed", "key01Zoomed", "BGForZooming", "paperhint2" }) Add(n);
 			With<ClockPopUp>(Add("ClockArea", -2, 0.6f, true));
 			With<ColorBallBoxPopUp>(Add("BoxArea", -1, 0.6f, true));

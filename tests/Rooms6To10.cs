@@ -17,7 +17,7 @@ public class Rooms6To10 {
 	}
 
 	static void Item(string inv, string copy) {
-		Room.Add(inv, 2.08f, 0, true).AddComponent<InventorySelectScript>();
+		Room.Item(inv);
 		Room.Add(copy);
 	}
 
