@@ -28,7 +28,8 @@ public class ColorBallBalancing : MonoBehaviour {
     /// </summary>
     int[] m_weightOnArrange = new int[6] { 0, 0, 0, 0, 0, 0 };
     /// <summary>
-    /// Indexed by ball slot and swapped together with m_balls in SwapBalls.
+    /// Indexed by ball slot, which is the ball's position once placed; moved together with m_balls
+    /// on placement and in SwapBalls.
     /// </summary>
     int[] m_weight = new int[6] { 10, 10, 6, 6, 4, 4 };
     /// <summary>
@@ -115,6 +116,13 @@ public class ColorBallBalancing : MonoBehaviour {
                                     // reaches 6 only after six distinct placements.
                                     count++;
                                     m_weightOnArrange[i] = 1; // Weight is added to the left or right side when any position is selected
+                                    // The placed ball takes slot i, so m_balls and m_weight stay in position order.
+                                    int k = System.Array.IndexOf(m_balls, m_selectedBall);
+                                    m_balls[k] = m_balls[i];
+                                    m_balls[i] = m_selectedBall;
+                                    int w = m_weight[k];
+                                    m_weight[k] = m_weight[i];
+                                    m_weight[i] = w;
 
                                     CheckWieght();
 

@@ -74,8 +74,8 @@ public class PotZoomScript : MonoBehaviour
                             invScript.RemoveFromInventory(invScript.GetSelectedInv());
                             go.SetActive(false);
                             showHead(headnmArr[invIndx], potIndx);
-                            // headVr counts placed heads; the completion check runs only when the
-                            // fourth is placed, or after a swap.
+                            // headVr counts placed heads; the order is judged only once the fourth
+                            // is placed, then after each swap.
                             headVr++;
                             GameController.controller.playSound("ButtonClick");
                             if (headVr == 4)
@@ -155,7 +155,7 @@ public class PotZoomScript : MonoBehaviour
     }
     void checkGameComplete()
     {
-        bool compl = true;
+        bool compl = potComplete;
         for (int i = 0; i < headArr.Length; i++)
         {
             // Slot i is correct only when it holds the head named validArr[i].

@@ -418,7 +418,10 @@ public class Rooms16To20 {
 		for (int i = 1; i <= 4; i++) Pick("S21head" + i);
 		Host.Tap("BackBtn");
 		Host.Tap("smallPotArea");
-		foreach ((string head, int pot) in new[] { (heads[1], 1), (heads[0], 2), (heads[2], 3), (heads[3], 4) }) Use(head, "pot" + pot);
+		Use(heads[2], "pot3");
+		Use("Head3Zoomed", "Head3Zoomed");
+		Assert.False(Host.Find("S21KeyInScene").activeSelf);
+		foreach ((string head, int pot) in new[] { (heads[1], 1), (heads[0], 2), (heads[3], 4) }) Use(head, "pot" + pot);
 		Assert.False(Host.Find("S21KeyInScene").activeSelf);
 		Use("Head1Zoomed", "Head2Zoomed");
 		Pick("S21KeyInScene");

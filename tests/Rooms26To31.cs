@@ -388,8 +388,11 @@ public class Rooms26To31 {
 		Host.Tap("BackBtn");
 		Host.Tap("BalanceArea");
 		Use("BallsToInv", "TopHolesHit");
-		for (int i = 1; i <= 6; i++) Use("Ball" + i, "Pos" + i);
+		foreach ((int ball, int pos) in new[] { (1, 1), (2, 2), (3, 3), (4, 4), (5, 6), (6, 5) }) Use("Ball" + ball, "Pos" + pos);
 		Use("Ball2", "Ball6");
+		Host.Wait(1.1f);
+		Assert.False(Host.Find("OpenedCompartement").activeSelf);
+		Use("Ball2", "Ball5");
 		Host.Wait(1.1f);
 		Pick("Key05");
 		Host.Tap("BackBtn");
