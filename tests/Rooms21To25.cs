@@ -223,6 +223,7 @@ public class Rooms21To25 {
 		Host.Tap("smallBottle");
 		Host.Wait(4.5f);
 		foreach (string _ in symbols) Host.Tap(symbols.Select(n => n + "Symbol").First(n => Host.Find(n).activeSelf));
+		Host.Wait(3); // a symbol caught far from the centre flies to the bar for up to about 4 s
 		Host.Tap("smallStone");
 		Select("GreenSymbolInv");
 		Host.Tap("stonePot1");
