@@ -117,12 +117,7 @@ public class ColorBallBalancing : MonoBehaviour {
                                     count++;
                                     m_weightOnArrange[i] = 1; // Weight is added to the left or right side when any position is selected
                                     // The placed ball takes slot i, so m_balls and m_weight stay in position order.
-                                    int k = System.Array.IndexOf(m_balls, m_selectedBall);
-                                    m_balls[k] = m_balls[i];
-                                    m_balls[i] = m_selectedBall;
-                                    int w = m_weight[k];
-                                    m_weight[k] = m_weight[i];
-                                    m_weight[i] = w;
+                                    SwapSlots(System.Array.IndexOf(m_balls, m_selectedBall), i);
 
                                     CheckWieght();
 
@@ -215,18 +210,22 @@ public class ColorBallBalancing : MonoBehaviour {
         m_balls[m_indexA].transform.position = m_balls[m_indexB].transform.position;
         m_balls[m_indexB].transform.position = temp;
 
-        GameObject tempObj = m_balls[m_indexA];
-        m_balls[m_indexA] = m_balls[m_indexB];
-        m_balls[m_indexB] = tempObj;
-
-        // Weights travel with the balls, so the balance depends on which ball sits at which
-        // position.
-        int w = m_weight[m_indexA];
-        m_weight[m_indexA] = m_weight[m_indexB];
-        m_weight[m_indexB] = w;
+        SwapSlots(m_indexA, m_indexB);
 
         m_selectedBall = null;
 
+    }
+    // Swaps two slots of m_balls. Weights travel with the balls, so the balance depends on which
+    // ball sits at which position.
+    void SwapSlots(int a, int b)
+    {
+        GameObject tempObj = m_balls[a];
+        m_balls[a] = m_balls[b];
+        m_balls[b] = tempObj;
+
+        int w = m_weight[a];
+        m_weight[a] = m_weight[b];
+        m_weight[b] = w;
     }
     // Compare weight of left and right and chnages top angle
     void CheckWieght()
