@@ -204,6 +204,7 @@ public class EyePillerScript : MonoBehaviour
     {
 		if (eyeGlowSet) {
 			glowRandNo = randArr [indx];
+			eyeGlowArr [glowEyeVr].SetActive (false);
 			glowEyeVr = indx;
 			glowRpt = 0;
 			print("glowEyeVr: " + glowEyeVr);

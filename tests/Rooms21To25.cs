@@ -82,6 +82,11 @@ public class Rooms21To25 {
 		}
 		foreach (string eye in eyeByBlinks.Reverse()) Room.Drag(Host.Find(eye).transform.position, new Vector2(0, -0.5f));
 		Assert.True(Host.Find(eyeByBlinks[0]).activeSelf);
+		// A mask clicked while another mask's eye glows puts that glow out, so none stays lit.
+		Host.Tap("Mask1");
+		Host.Tap("Mask2");
+		Host.Wait(8);
+		Assert.DoesNotContain(Enumerable.Range(1, 5), k => Host.Find("EyeGlow" + k).activeSelf);
 		foreach (string eye in eyeByBlinks) Room.Drag(Host.Find(eye).transform.position, new Vector2(0, -0.5f));
 		Host.Tap("BackBtn");
 		Host.Tap("smallPiller2");
