@@ -118,6 +118,9 @@ public class S24StoneScript : MonoBehaviour {
 	   if(dragSet)
        {
 		  CoinCldr.enabled = true;
+		  // A slide-back still running from the last release stops, so it neither moves the held
+		  // stone nor hides the coin.
+		  Destroy(GetComponent<iTween>());
           // Positions come from the mouse position rather than the touch position, and Unity
           // mirrors the primary touch to it.
           initPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);

@@ -242,6 +242,14 @@ public class Rooms21To25 {
 		Finger(TouchPhase.Moved, stone + Vector2.up * 1.4f);
 		Finger(TouchPhase.Ended, stone + Vector2.up * 1.4f);
 		Host.SetTouches();
+		// Grabbed again while it slides back, the stone stays where it is held.
+		Host.Wait(1);
+		Finger(TouchPhase.Began, Host.Find("StoneLift").transform.position);
+		Vector2 held = Host.Find("StoneLift").transform.position;
+		Host.Wait(4.5f);
+		Assert.Equal(held, (Vector2)Host.Find("StoneLift").transform.position);
+		Finger(TouchPhase.Ended, held);
+		Host.SetTouches();
 		Host.Tap("Coin");
 		Host.Tap("BackBtn");
 		Host.Tap("smallSculpture");
