@@ -69,9 +69,9 @@ public class S25Puzzle2Script : MonoBehaviour {
 		bool setCmplt = true;
 		for(int i=0;i<symbolObjArr.Length;i++)
 		{
-			// A solved tile reads about 0 degrees. A small float error just under 360 would read
-			// as unsolved, which is why the tolerance only covers values near zero.
-			if(symbolObjArr[i].transform.eulerAngles.z > 1f)
+			// A solved tile reads about 0 degrees, or just under 360 after a wrap, so the
+			// tolerance is measured on both sides of zero.
+			if(Mathf.Abs(Mathf.DeltaAngle(0f, symbolObjArr[i].transform.eulerAngles.z)) > 1f)
 			{
 				setCmplt = false;
 				break;
