@@ -146,7 +146,10 @@ public class PillerTopScript : MonoBehaviour {
 
 	void showGlow()
 	{
-		GameController.controller.playSound ("SculptureGemFound");
+		if (!glow.activeSelf)
+		{
+			GameController.controller.playSound ("SculptureGemFound");
+		}
 
 		glow.SetActive (true);
 
