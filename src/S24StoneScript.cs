@@ -76,7 +76,7 @@ public class S24StoneScript : MonoBehaviour {
 	   }
 	   
 	   // Dragging accepts touch input only, and a single finger holds the stone from Began until
-	   // Ended.
+	   // Ended or Canceled.
 	   if(dragSet && Input.touchCount > 0)
 	   {
         for (int i=0; i<Input.touchCount;i++)
@@ -100,7 +100,7 @@ public class S24StoneScript : MonoBehaviour {
 			}
 		  }
 		  
-		  if(Input.GetTouch(i).phase == TouchPhase.Ended)
+		  if(Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
           {
 		    if(stoneid == Input.GetTouch(i).fingerId)
             {
