@@ -103,15 +103,15 @@ public class EyePillerScript : MonoBehaviour
 					GameController.controller.playSound("MoveCube");
 				}
 			}
-			// The drop is checked only if the button is released over the same eye that was picked
-			// up.
+			// The drop is checked whenever an eye is held, even if the button is released over
+			// another eye.
 			if (Input.GetMouseButtonUp (0))
 			{
 				GameObject dragObj = getTouchObject(Input.mousePosition);
 				if (dragObj != null && System.Array.IndexOf(eyeArr, dragObj) > -1)
 				{
 					GameController.controller.playSound("PotPieceGame");
-					if (dragObj != null && dragObj == selectedObject)
+					if (selectdEnbl)
 					{
 						CheckBallPosition ();
 					}
