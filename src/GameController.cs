@@ -80,8 +80,8 @@ public class GameController : MonoBehaviour {
 							{-0.355f, 0.54f}};
 
 	/// <summary>
-	/// Awake runs even on a duplicate: it still wires up the scene objects and reloads saved data
-	/// before being destroyed at the end of the frame.
+	/// A duplicate destroys itself and stops there: only the first instance wires up the scene
+	/// objects and loads saved data.
 	/// </summary>
 	void Awake() {
 		if (controller == null) {
@@ -91,6 +91,7 @@ public class GameController : MonoBehaviour {
 			controller = this;
 		} else {
 			Destroy(gameObject);
+			return;
 		}
 
 		sceneController = Camera.main.GetComponent<SceneController>();

@@ -93,6 +93,13 @@ public class StartTests {
 		Host.Step(3);
 		Assert.Equal("Scene3", Application.loadedLevelName);
 		Assert.Equal(3, GameController.controller.getCurrentLevel());
+
+		// The game loads HomeScene again after a download (SpriteResolver); its popups must not stay over the levels.
+		Application.LoadLevel("HomeScene");
+		Host.Step(3);
+		PlayTap();
+		Assert.Equal("LevelScene", Application.loadedLevelName);
+		Assert.Null(GameObject.Find("BackBtn2"));
 	}
 
 	[Fact]
