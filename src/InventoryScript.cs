@@ -130,9 +130,10 @@ public class InventoryScript : MonoBehaviour {
     }
     public void HideInventoryObj(GameObject invobj) {
         invobj.SetActive(false);
-        // This toggles the selection; if the item was not selected, it becomes selected before it
-        // is removed.
-        SetSelectedInv(invobj, false);
+        // Clears the selection only when it is this item, as RemoveFromInventory does.
+        if (SelectedInventoryObj == invobj) {
+            SetSelectedInv(invobj, false);
+        }
         InventoryObjArr.Remove(invobj);
         resetInventoryPos();
     }
