@@ -98,7 +98,7 @@ public class InitLoadingScript : MonoBehaviour {
     public void resetInitLoading() {
         loadingBar.transform.localScale = new Vector3(0, 1, 1);
         loadingBar.transform.position = new Vector3(spriteResolver.convertWidth(loadingBarx), spriteResolver.convertHeight(loadingBary), 0);
-        loadingBorder.transform.position = new Vector3(spriteResolver.convertWidth(loadingBorder.transform.position.x), spriteResolver.convertHeight(loadingBordery), 0);
+        loadingBorder.transform.position = new Vector3(loadingBorder.transform.position.x, spriteResolver.convertHeight(loadingBordery), 0);
         connectInternet.SetActive(false);
         loading.SetActive(true);
         loadingBorder.SetActive(true);
