@@ -143,8 +143,8 @@ public class LevelsScript : MonoBehaviour {
 				moveLevels();
 				GameController.controller.playSound("Click");
 			}
-			// Paging right stops at page 16.
-			if (obj == levelRight && levelVr < 16) {
+			// Paging right stops at page 10, the last of the 32 levels at three a page.
+			if (obj == levelRight && levelVr < 10) {
 				levelVr++;
 				moveLevels();
 				GameController.controller.playSound("Click");
