@@ -233,7 +233,6 @@ namespace UnityEngine
 				invokes.Remove(v);
 				if (!v.owner.destroyed) Call(v.owner, v.method);
 			}
-			foreach (var d in destroys.Where(d => d.at <= time + 1e-6).ToArray()) { destroys.Remove(d); DestroyNow(d.obj); }
 			if (pendingLoad != null)
 			{
 				string name = pendingLoad;
@@ -243,6 +242,7 @@ namespace UnityEngine
 				Load(name);
 				foreach (AsyncOperation op in ops) op.isDone = true;
 			}
+			foreach (var d in destroys.Where(d => d.at <= time + 1e-6).ToArray()) { destroys.Remove(d); DestroyNow(d.obj); }
 			Input.down = Input.up = false;
 			if (!dirty) return;
 			dirty = false;
