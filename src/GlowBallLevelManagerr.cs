@@ -209,8 +209,11 @@ void Update ()
 
                                     // A lever needs two taps: the first tilts it 10 degrees and
                                     // raises it to sorting order 3, the second drops it and counts
-                                    // as an opened lock.
+                                    // as an opened lock. Only the frame a finger lands counts as a
+                                    // tap, not the frames it rests there.
                                     case "LeftLever":
+                                        if (Input.GetTouch(1).phase != TouchPhase.Began)
+                                            break;
                                         leftLeverTapCount++;
                                         if (leftLeverTapCount == 1)
                                             {
@@ -227,6 +230,8 @@ void Update ()
                                         break;
 
                                     case "RightLever":
+                                        if (Input.GetTouch(1).phase != TouchPhase.Began)
+                                            break;
                                         rightLeverTapCount++;
                                         if (rightLeverTapCount == 1)
                                             {

@@ -203,12 +203,18 @@ public class Rooms26To31 {
 		Assert.Equal(0.1f, bg.color.a);
 		Host.SetTouches(T("CristalBallGlow", TouchPhase.Began));
 		Host.Wait(5);
-		foreach (string n in new[] { "ChainLeft", "ChainRight", "LeftLever", "RightLever" }) {
+		void TapSecond(string n) {
 			Host.SetTouches(T("CristalBallGlow"), T(n, TouchPhase.Began));
 			Host.Step();
 			Host.SetTouches(T("CristalBallGlow"), T(n));
+			Host.Step(3);
+			Host.SetTouches(T("CristalBallGlow"));
 			Host.Step();
 		}
+		foreach (string n in new[] { "ChainLeft", "ChainRight", "LeftLever", "RightLever" }) TapSecond(n);
+		Assert.True(Host.Find("LeftLever").GetComponent<Collider2D>().enabled && Host.Find("RightLever").GetComponent<Collider2D>().enabled);
+		TapSecond("LeftLever");
+		TapSecond("RightLever");
 		Host.SetTouches();
 		Host.Wait(2.1f);
 		Host.Tap("ClosedDoor");
