@@ -21,6 +21,7 @@ public class GemMoveScript : MonoBehaviour {
 	void OnMouseDown(){
 		initPos= Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		startPos=initPos;
+		finalPos=initPos;
 		GameController.controller.playSound("PieceChange");
 	}
 

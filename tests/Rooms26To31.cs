@@ -144,6 +144,8 @@ public class Rooms26To31 {
 		bool[] up = Enumerable.Range(1, 8).Select(i => Host.Find("Ball" + i).transform.eulerAngles.z > 180).ToArray();
 		Host.Tap("BackBtn");
 		Host.Tap("smallBoxArea");
+		Host.Tap("Gem1");
+		Assert.True(Host.Find("Gem1").transform.position.y < -0.45f);
 		for (int i = 0; i < 8; i++) {
 			Vector2 p = Host.Find("Gem" + (i + 1)).transform.position;
 			Drag(p, p + new Vector2(0, up[i] ? 0.2f : -0.2f));
