@@ -10,6 +10,8 @@ public class S30MummyScript : MonoBehaviour
     private int gemVr,totGemVr;
     private bool gemSet;
     private List<int> colGemArr = new List<int>();
+    // The running link of the reveal chain, so a new showGems can stop it.
+    private Coroutine gemRoutine;
     /// <summary>
     /// One slot per gem on the figure; gemNoArr needs an entry for each of the 32.
     /// </summary>
@@ -63,11 +65,14 @@ public class S30MummyScript : MonoBehaviour
                 totGemVr++;
             }
         }
-        StopCoroutine(showGem());
+        if (gemRoutine != null)
+        {
+            StopCoroutine(gemRoutine);
+        }
         // With nothing new to show, completeness is not checked again.
         if (totGemVr>0)
         {
-            StartCoroutine(showGem());
+            gemRoutine = StartCoroutine(showGem());
         }
     }
 
@@ -88,7 +93,7 @@ public class S30MummyScript : MonoBehaviour
         gemVr++;
         if (gemVr< totGemVr)
         {
-            StartCoroutine(showGem());
+            gemRoutine = StartCoroutine(showGem());
         }else
         {
             checkmummycomplete();
