@@ -74,6 +74,11 @@ public class S28BgScript : MonoBehaviour {
 				}else{
 					if(mirror1.activeSelf){
 						mirror1.SetActive(false);
+						// Stones shown under the mirror hide with it, so none can be collected without it.
+						for (int i=0; i < stoneArr.Length; i++) {
+							if(stoneArr[i]!=null)
+								stoneArr[i].SetActive(false);
+						}
 					}
 				}
 			}
