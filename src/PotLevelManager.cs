@@ -399,8 +399,12 @@ public class PotLevelManager : MonoBehaviour {
 				m_mouseLastPos = m_mouseCurrentPos;
 
 				// Moves the ray end object to the far tip of the scaled ray sprite, so the hit
-				// test on the next frame follows the pulse and the tilt.
-				m_mirrorRayEndObj.localPosition =  new Vector2(-m_rayFromMirrorSprite.bounds.size.x,spriteResolver.convertHeight(0.0f));
+				// test on the next frame follows the pulse and the tilt. Only on frames the ray is
+				// shown: a hidden ray has zero bounds, which would put the tip at the ray start.
+				if(rayFlicker)
+				{
+					m_mirrorRayEndObj.localPosition =  new Vector2(-m_rayFromMirrorSprite.bounds.size.x,spriteResolver.convertHeight(0.0f));
+				}
 
 				break;
 			}
