@@ -144,6 +144,8 @@ public class Rooms26To31 {
 		bool[] up = Enumerable.Range(1, 8).Select(i => Host.Find("Ball" + i).transform.eulerAngles.z > 180).ToArray();
 		Host.Tap("BackBtn");
 		Host.Tap("smallBoxArea");
+		Host.Tap("Gem1");
+		Assert.True(Host.Find("Gem1").transform.position.y < -0.45f);
 		for (int i = 0; i < 8; i++) {
 			Vector2 p = Host.Find("Gem" + (i + 1)).transform.position;
 			Drag(p, p + new Vector2(0, up[i] ? 0.2f : -0.2f));
@@ -203,12 +205,18 @@ public class Rooms26To31 {
 		Assert.Equal(0.1f, bg.color.a);
 		Host.SetTouches(T("CristalBallGlow", TouchPhase.Began));
 		Host.Wait(5);
-		foreach (string n in new[] { "ChainLeft", "ChainRight", "LeftLever", "RightLever" }) {
+		void TapSecond(string n) {
 			Host.SetTouches(T("CristalBallGlow"), T(n, TouchPhase.Began));
 			Host.Step();
 			Host.SetTouches(T("CristalBallGlow"), T(n));
+			Host.Step(3);
+			Host.SetTouches(T("CristalBallGlow"));
 			Host.Step();
 		}
+		foreach (string n in new[] { "ChainLeft", "ChainRight", "LeftLever", "RightLever" }) TapSecond(n);
+		Assert.True(Host.Find("LeftLever").GetComponent<Collider2D>().enabled && Host.Find("RightLever").GetComponent<Collider2D>().enabled);
+		TapSecond("LeftLever");
+		TapSecond("RightLever");
 		Host.SetTouches();
 		Host.Wait(2.1f);
 		Host.Tap("ClosedDoor");
