@@ -27,8 +27,8 @@ public class MaskPartScript : MonoBehaviour {
 	void OnMouseDown ()
 	{
 	    // A drag starts only if the conveyor was moving, which also pauses it; a second piece
-	    // cannot start while one is held.
-	    dragEnable = maskPartsMoveScript.SetmaskPartMove (false);
+	    // cannot start while one is held, and a placed piece stays in its slot.
+	    dragEnable = !objRemoved && maskPartsMoveScript.SetmaskPartMove (false);
 		if (dragEnable == true) {	        								
                 clickPos = gameObject.transform.position;
 				objRemoved = false;

@@ -42,8 +42,8 @@ public class Rooms6To10 {
 			GameObject parts = Room.Add("MaskParts", 0, 0, false, bg);
 			parts.AddComponent<MaskPartsMoveScript>();
 			for (int i = 1; i <= 10; i++) {
-				Small("Part" + i, -1.5f + (i - 1) * 0.8f, -0.8f, parts, -1).AddComponent<MaskPartScript>();
 				Small("Part" + i + "Blank", -2.25f + i * 0.4f, 0.6f, bg, -1);
+				Small("Part" + i, -1.5f + (i - 1) * 0.8f, -0.8f, parts, -1).AddComponent<MaskPartScript>();
 			}
 			Small("key", 1, -0.8f, parts, -1).AddComponent<S6KeyScript>();
 			Small("SmallMaskArea", 1, 0).AddComponent<SmallMaskAreaScript>();
@@ -66,6 +66,23 @@ public class Rooms6To10 {
 		}
 		GameObject key = Host.Find("key");
 		Assert.True(key.activeSelf);
+		// A placed piece, dragged off its slot and back (the engine sends the trigger only if it left), stays put and the conveyor runs on.
+		GameObject placed = Host.Find("Part1"), blank = Host.Find("Part1Blank");
+		Host.Press(blank.transform.position);
+		Host.Step();
+		Host.Drag(Vector2.zero);
+		Host.Step();
+		bool left = placed.transform.position != blank.transform.position;
+		Host.Drag(blank.transform.position);
+		Host.Step();
+		if (left) {
+			Host.Trigger(placed, blank.GetComponent<Collider2D>());
+		}
+		Host.Release();
+		Host.Step();
+		float x = key.transform.position.x;
+		Host.Step();
+		Assert.NotEqual(x, key.transform.position.x);
 		Host.Tap(key.transform.position);
 		Host.Wait(3.5f);
 		Assert.False(sc.isPopupSet());
