@@ -80,10 +80,7 @@ public class MaskPartsMoveScript : MonoBehaviour {
 	 partDist=partDist+spriteResolver.convertWidth(0.1f);        		 
         int indx = MaskPartsArr.IndexOf (obj);
         MaskPartsArr.Remove (obj);
-        float wid = MaskPartsWidthtArr[indx];
-        // Removes by value, which takes the first equal width; equal widths earlier in the list
-        // would leave the two lists out of step.
-        MaskPartsWidthtArr.Remove (wid);			
+        MaskPartsWidthtArr.RemoveAt (indx);			
         // Remaining parts are laid out again from convertWidth(-1.5), each after the previous with
         // half widths plus the gap.
         for (int i =0; i<MaskPartsArr.Count; i++) {
