@@ -17,6 +17,8 @@ public class YoutubeVideo : MonoBehaviour {
 	
 	private string vId;
 	
+	private Coroutine loadVideo;
+	
 	private void Start () 
 	{
 		Instance=this;
@@ -72,13 +74,18 @@ public class YoutubeVideo : MonoBehaviour {
 	
 	public void showVideo(string vId)
 	{
-		StartCoroutine(LoadVideo(vId));
+		this.vId = vId;
+		
+		loadVideo = StartCoroutine(LoadVideo(vId));
 	}
 	
 	public void reloadVideo()
 	{
-		StopCoroutine(LoadVideo(vId));
+		if (loadVideo != null)
+		{
+			StopCoroutine(loadVideo);
+		}
 		
-		StartCoroutine(LoadVideo(vId));
+		loadVideo = StartCoroutine(LoadVideo(vId));
 	}
 }
