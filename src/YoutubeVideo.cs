@@ -43,11 +43,14 @@ public class YoutubeVideo : MonoBehaviour {
 	    
 		filepath = Application.persistentDataPath+"/Scene1.mp4";
 		
+		if (www.error == null)
+		{
 		File.WriteAllBytes(filepath, www.bytes);
 		
 		print(Application.persistentDataPath);
 		
 		Handheld.PlayFullScreenMovie("file://" + filepath);
+		}
 		
 		}
 		
