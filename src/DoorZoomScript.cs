@@ -66,10 +66,10 @@ public class DoorZoomScript : MonoBehaviour
                         lock2Script.Lock2MouseDrag(Input.GetTouch(i).position);
                     }
                 }
-                if (Input.GetTouch(i).phase == TouchPhase.Ended)
+                if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
                 {
-                    // The lever gets no release call; ending the touch only frees it. The lock
-                    // gets Lock2MouseUp first.
+                    // The lever gets no release call; ending or cancelling the touch only frees it.
+                    // The lock gets Lock2MouseUp first.
                     if (leverid == Input.GetTouch(i).fingerId)
                     {
                         leverid = -1;
