@@ -124,8 +124,7 @@ public class RodToOpenScript : MonoBehaviour {
             dragSet = false;
             iTween.FadeTo(gameObject,iTween.Hash("alpha",0f,"time",0.7f));
         }
-        // endheight is already converted and goes through convertHeight a second time here.
-        iTween.MoveTo (boxTop, iTween.Hash ("y", spriteResolver.convertHeight (endheight), "easeType", "easeOutCubic", "speed", 1f, "oncomplete", "onboxMovecomplete", "oncompletetarget", gameObject, "oncompleteparams", boxTop));
+        iTween.MoveTo (boxTop, iTween.Hash ("y", endheight, "easeType", "easeOutCubic", "speed", 1f, "oncomplete", "onboxMovecomplete", "oncompletetarget", gameObject, "oncompleteparams", boxTop));
     }
 
     void onboxMovecomplete (GameObject boxTop)
