@@ -17,6 +17,8 @@ public class YoutubeVideo : MonoBehaviour {
 	
 	private string vId;
 	
+	private Coroutine loadVideo;
+	
 	private void Start () 
 	{
 		Instance=this;
@@ -41,11 +43,14 @@ public class YoutubeVideo : MonoBehaviour {
 	    
 		filepath = Application.persistentDataPath+"/Scene1.mp4";
 		
+		if (www.error == null)
+		{
 		File.WriteAllBytes(filepath, www.bytes);
 		
 		print(Application.persistentDataPath);
 		
 		Handheld.PlayFullScreenMovie("file://" + filepath);
+		}
 		
 		}
 		
@@ -72,13 +77,18 @@ public class YoutubeVideo : MonoBehaviour {
 	
 	public void showVideo(string vId)
 	{
-		StartCoroutine(LoadVideo(vId));
+		this.vId = vId;
+		
+		loadVideo = StartCoroutine(LoadVideo(vId));
 	}
 	
 	public void reloadVideo()
 	{
-		StopCoroutine(LoadVideo(vId));
+		if (loadVideo != null)
+		{
+			StopCoroutine(loadVideo);
+		}
 		
-		StartCoroutine(LoadVideo(vId));
+		loadVideo = StartCoroutine(LoadVideo(vId));
 	}
 }
