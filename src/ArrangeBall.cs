@@ -145,9 +145,9 @@ public class ArrangeBall : MonoBehaviour
         m_currentWavePoint = path[m_pathIndex[m_itemIndex]];
         m_pathIndex[m_itemIndex]++;
         m_nextWavePoint = path[m_pathIndex[m_itemIndex]];
-        // At the last index the button's collider is disabled, so the gem can never be stepped
-        // past the end of its array.
-        if (m_pathIndex[m_itemIndex] == (path.Length - 1))
+        // At the last index, unless that waypoint is taken, the button's collider is disabled, so
+        // the gem can never be stepped past the end of its array.
+        if (m_pathIndex[m_itemIndex] == (path.Length - 1) && !m_nextWavePoint.GetComponent<WavePoint>().m_isOcupied)
         {
             m_sceneController.getGameObject(m_buttonReleased).GetComponent<Collider2D>().enabled = false;
             m_itemReachedDesti++;

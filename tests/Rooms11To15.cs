@@ -213,8 +213,8 @@ public class Rooms11To15 {
 				Hit(buttons[c] + 2, -1.2f + c * 0.6f, -1.2f, popup);
 				Room.Add(buttons[c] + 1, -1.2f + c * 0.6f, -1.2f, false, popup);
 				paths[c] = new Transform[3];
-				for (int w = 0; w < 3; w++) {
-					paths[c][w] = c < 2 && w == 1 ? shared : Room.Add(colour + "point" + w, -1.2f + c * 0.6f, -0.8f + w * 0.4f, false, popup).transform;
+				for (int w = 0; w < 3; w++) { // blue and green pass the shared waypoint, where red's path ends
+					paths[c][w] = (c < 2 && w == 1) || (c == 2 && w == 2) ? shared : Room.Add(colour + "point" + w, -1.2f + c * 0.6f, -0.8f + w * 0.4f, false, popup).transform;
 					paths[c][w].gameObject.AddComponent<WavePoint>();
 				}
 			}
@@ -245,11 +245,12 @@ public class Rooms11To15 {
 		Host.Wait(0.5f);
 		Assert.True(Host.Find("Stuck").activeSelf);
 		Assert.Equal(Host.Find("greenpoint0").transform.position, Host.Find("greengem").transform.position);
-		foreach (int c in new[] { 0, 1, 1, 2, 2, 3, 3, 4, 4 }) {
+		foreach (int c in new[] { 2, 2, 0, 1, 1, 2, 3, 3, 4, 4 }) {
 			Host.Tap(buttons[c] + 2);
 			Host.Wait(0.5f);
 		}
 		Assert.False(Host.Find("BG02").activeSelf);
+		Assert.Equal(Host.Find("WaypointShared").transform.position, Host.Find("redgem").transform.position);
 		Host.Tap("monkeyInScene2");
 		Host.Wait(2);
 		Host.Tap("DoorClosed");
