@@ -13,6 +13,7 @@ public class MonkeyLevelManager : MonoBehaviour {
     /// Number of BlockAllPopups calls whose 4-second wait is still running.
     /// </summary>
     private int blockVr;
+    private bool ballPuzzelSolved;
 
     /// <summary>
     /// Pairs of names passed to setSceneDiffSprites. Every row holds exactly two entries.
@@ -102,6 +103,7 @@ public class MonkeyLevelManager : MonoBehaviour {
         GameController.controller.playSound("StoneHighlight");
         m_sceneController.getGameObject("pyrumidonbox").SetActive(false);
         m_sceneController.getGameObject("box02").GetComponent<Collider2D>().enabled = false;
+        ballPuzzelSolved = true;
         m_sceneController.getGameObject("monkeyInScene2").SetActive(true);
     }
 
@@ -126,7 +128,7 @@ public class MonkeyLevelManager : MonoBehaviour {
     {
         yield return new WaitForSeconds(4);
         blockVr--;
-        if (blockVr == 0)
+        if (blockVr == 0 && !ballPuzzelSolved)
         {
             ballpopupCol.enabled = true;
         }

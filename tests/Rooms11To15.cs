@@ -252,7 +252,9 @@ public class Rooms11To15 {
 		Assert.False(Host.Find("BG02").activeSelf);
 		Assert.Equal(Host.Find("WaypointShared").transform.position, Host.Find("redgem").transform.position);
 		Host.Tap("monkeyInScene2");
-		Host.Wait(2);
+		Host.Wait(4.5f);
+		Host.Tap("box02");
+		Assert.False(Host.Find("BG02").activeSelf);
 		Host.Tap("DoorClosed");
 		for (int i = 1; i <= 3; i++) {
 			Host.Tap("MonkeyInv" + i);
