@@ -71,6 +71,7 @@ public class SmallFrogScript : MonoBehaviour {
 				if(frogvr == 4)
 				{
 					frogmoved = true;
+					GlowSecretWay();
 				}
 			}
 			// The eye is consumed here; clicking with it selected also counts as a move if the eye
@@ -87,7 +88,7 @@ public class SmallFrogScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Called whenever eye or ray state changes; turns the whole passage effect on or off to match.
+	/// Called whenever eye, ray or position state changes; turns the whole passage effect on or off to match.
 	/// </summary>
 	private void GlowSecretWay()
 	{

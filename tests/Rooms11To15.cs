@@ -165,12 +165,14 @@ public class Rooms11To15 {
 		Assert.True(Host.Find("WindowOpened").activeSelf);
 		Host.Tap("BackBtn");
 		Host.Tap("FrogEyeToInv");
-		for (int i = 0; i < 5; i++) {
+		for (int i = 0; i < 4; i++) {
 			Host.Tap("Frog");
 		}
 		foreach (int i in new[] { 5, 6, 7, 8, 9, 8, 7, 6, 5, 4, 3 }) {
 			Host.Tap("TableMirror" + i);
 		}
+		Assert.False(Room.Complete(sc));
+		Host.Tap("Frog");
 		Assert.True(Room.Complete(sc));
 		Host.Tap("SecretWayGlow");
 		Assert.True(Host.Find("SecreteWayOpened").activeSelf);
