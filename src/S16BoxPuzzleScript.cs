@@ -106,7 +106,7 @@ public class S16BoxPuzzleScript : MonoBehaviour
         checkComplete();
     }
     /// <summary>
-    /// Solved only when every head sits exactly 0.4 below its start height.
+    /// Solved only when every head sits 0.4 below its start height, to within 0.01.
     /// </summary>
     void checkComplete()
     {
@@ -114,7 +114,7 @@ public class S16BoxPuzzleScript : MonoBehaviour
         for (int i = 0; i < headArray.Length; i++)
         {
            
-            if (Mathf.Abs(headArray[i].transform.position.y) != Mathf.Abs(hdposyArray[i] - 0.4f))
+            if (Mathf.Abs(headArray[i].transform.position.y - (hdposyArray[i] - 0.4f)) > 0.01f)
             {
                 print("headArray i: " + i + " : " + headArray[i].transform.position.y + " : " + (hdposyArray[i] - 0.4f));
                 completestts = false;

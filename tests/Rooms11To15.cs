@@ -281,7 +281,7 @@ public class Rooms11To15 {
 				Inv(n + "Inventory");
 			}
 			Room.Add("Scroll");
-			GameObject heads = Room.Add("BoxBg");
+			GameObject heads = Room.Add("BoxBg", 0, 1); // off the origin: the heads' world heights come back rounded
 			heads.AddComponent<S16BoxPuzzleScript>();
 			for (int i = 1; i <= 4; i++) {
 				Hit("Monster" + i, -1.8f + i * 0.6f, 0.6f, heads);
