@@ -46,7 +46,7 @@ public class S16Puzzle2Script : MonoBehaviour
     {
         
         float n = obj.transform.eulerAngles.z;
-        int type = (int)(n / 45f);
+        int type = (int)(Mathf.Round(n) / 45f);
         float final = type * 45f;
         obj.transform.eulerAngles = new Vector3(0f, 0f, final);
         checkComplete();
@@ -58,7 +58,7 @@ public class S16Puzzle2Script : MonoBehaviour
         {
             
             // Matches only because checkArrow has already snapped the angle to a multiple of 45.
-            if ((int)arrowArray[i].transform.eulerAngles.z != valdArr[i] * 45 )
+            if (Mathf.Round(arrowArray[i].transform.eulerAngles.z) != valdArr[i] * 45 )
             {
                 checkcmplt = false;
                 break;
