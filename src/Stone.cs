@@ -99,9 +99,9 @@ public class Stone : MonoBehaviour
     }
     void checkGlassBreak()
     {
-        // Stone box is about 0.13 square around m_stonePos, but its left and bottom offsets are
+        // Stone box is about 0.13 square around the stone, but its left and bottom offsets are
         // 0.07, slightly more than half of that.
-        stoneRect = new Rect(m_stonePos.x - spriteResolver.convertWidth(0.07f), m_stonePos.y - spriteResolver.convertHeight(0.07f), spriteResolver.convertWidth(0.13f), spriteResolver.convertHeight(0.13f));
+        stoneRect = new Rect(transform.position.x - spriteResolver.convertWidth(0.07f), transform.position.y - spriteResolver.convertHeight(0.07f), spriteResolver.convertWidth(0.13f), spriteResolver.convertHeight(0.13f));
         // Glass is only tested while the stone is above world y 0.4, a raw value not passed
         // through the resolver.
         if (transform.position.y > 0.4f)

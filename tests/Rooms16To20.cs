@@ -323,7 +323,8 @@ public class Rooms16To20 {
 		Pick("Stone");
 		Use("StoneInv", "Catapult");
 		Drag("Catapult", new Vector2(0.7f, -0.8f));
-		Drag("CatapultHand", hand + new Vector2(-0.3f, -2));
+		// A pull short of full sends the stone through the glass in flight, before it reaches the wall.
+		Drag("CatapultHand", hand + new Vector2(-0.3f, -0.8f));
 		Host.Wait(1.5f);
 		Assert.True(Host.Find("GlassBreaked").activeSelf);
 
