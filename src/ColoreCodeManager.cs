@@ -117,6 +117,8 @@ public class ColoreCodeManager : MonoBehaviour {
                     if (CheckIsValid())
                     {
 
+                        invScript.SetSelectedInv(m_colorHintInv, false);
+                        invScript.RemoveFromInventory(m_colorHintInv);
                         m_colorBottle.ColorPaternSolved();
                         sceneController.showPopup("BottleBg");
                         sceneController.hidePopup("ColorCodeBg");

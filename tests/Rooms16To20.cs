@@ -311,34 +311,47 @@ public class Rooms16To20 {
 				(cell.m_row, cell.m_col) = (i / 6, i % 6);
 			}
 		});
-		Pick("Stone");
-		Pick("Rope");
-		Use("StoneInv", "Catapult");
-		Use("RopeInv", "Catapult");
-		Vector2 hand = Host.Find("CatapultHand").transform.position;
-		Drag("CatapultHand", hand + new Vector2(0, -0.2f));
-		Host.Wait(1.5f);
-		Assert.False(Host.Find("GlassBreaked").activeSelf);
-		Assert.True(new Vector2(-1.8f, -0.71f) == (Vector2)Host.Find("Stone").transform.position);
-		Pick("Stone");
-		Use("StoneInv", "Catapult");
-		Drag("Catapult", new Vector2(0.7f, -0.8f));
-		// A pull short of full sends the stone through the glass in flight, before it reaches the wall.
-		Drag("CatapultHand", hand + new Vector2(-0.3f, -0.8f));
-		Host.Wait(1.5f);
-		Assert.True(Host.Find("GlassBreaked").activeSelf);
+		int[] heights;
+		// The code is drawn at random; the room is played again until its last column has one bar,
+		// so that the first tap in that column solves the grid.
+		for (int tries = 0; ; tries++) {
+			Pick("Stone");
+			Pick("Rope");
+			Use("StoneInv", "Catapult");
+			Use("RopeInv", "Catapult");
+			Vector2 hand = Host.Find("CatapultHand").transform.position;
+			Drag("CatapultHand", hand + new Vector2(0, -0.2f));
+			Host.Wait(1.5f);
+			Assert.False(Host.Find("GlassBreaked").activeSelf);
+			Assert.True(new Vector2(-1.8f, -0.71f) == (Vector2)Host.Find("Stone").transform.position);
+			Pick("Stone");
+			Use("StoneInv", "Catapult");
+			Drag("Catapult", new Vector2(0.7f, -0.8f));
+			// A pull short of full sends the stone through the glass in flight, before it reaches the wall.
+			Drag("CatapultHand", hand + new Vector2(-0.3f, -0.8f));
+			Host.Wait(1.5f);
+			Assert.True(Host.Find("GlassBreaked").activeSelf);
 
-		Host.Tap("GlassBreaked");
-		Host.Tap("Scene20Box01");
-		Pick("WeaponInBox");
-		Host.Tap("BackBtn");
-		Host.Tap("Tattoo1");
-		Use("Weapon1Inv", "TattooZoomed1");
-		Pick("ColorPanel");
-		Host.Tap("BackBtn");
-		Host.Tap("PanelInventory");
-		int[] heights = bars.Select(b => b.Count(bar => bar.activeSelf) - 1).ToArray();
-		Host.Tap("PanelInventory");
+			Host.Tap("GlassBreaked");
+			Host.Tap("Scene20Box01");
+			Pick("WeaponInBox");
+			Host.Tap("BackBtn");
+			Host.Tap("Tattoo1");
+			Use("Weapon1Inv", "TattooZoomed1");
+			Pick("ColorPanel");
+			Host.Tap("BackBtn");
+			Host.Tap("PanelInventory");
+			heights = bars.Select(b => b.Count(bar => bar.activeSelf) - 1).ToArray();
+			Host.Tap("PanelInventory");
+			if (heights[5] == 0 || tries == 40) {
+				break;
+			}
+			Host.Tap("SettingBtn");
+			Host.Tap("Replay");
+			Host.Tap("YesBtn");
+			Host.Step(3);
+			scene = Camera.main.GetComponent<SceneController>();
+		}
 		Host.Tap("Bottle");
 		Host.Tap("BottleFront");
 		int[] columns = { 2, 4, 0, 5, 1, 3 };
@@ -347,6 +360,7 @@ public class Rooms16To20 {
 				Host.Tap("Cell" + ((5 - a) * 6 + columns[k]));
 			}
 		}
+		Assert.Null(Host.Find("PanelInventory"));
 		Pick("S20keyInBottle");
 		Host.Tap("BackBtn");
 		Use("S20keyInv", "DoorClosed");
