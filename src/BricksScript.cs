@@ -46,6 +46,9 @@ public class BricksScript : MonoBehaviour
 			brickSprieArr [objVr].enabled = true;
 			brickOrderArr [brickVr] = objVr;
 			brickVr++;
+		} else {
+			// A brick already pressed starts no second check.
+			return;
 		}
 
 
