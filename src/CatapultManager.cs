@@ -222,6 +222,8 @@ public class CatapultManager : MonoBehaviour {
         // degree pull launches like 25.
         m_catapultHandAngle = Mathf.Clamp(Mathf.Abs(m_catapultHandAngle), 25, 43);
         m_stoneScript.m_rigidBody.AddForce(forceDir * m_catapultHandAngle * spriteResolver.convertHeight(10f));
+        // The arm is back at rest, so the next pull starts from zero.
+        m_catapultHandAngle = 0f;
 
         m_stoneScript.m_state = Stone.States.TRAJECTORY;
         // Detaches the stone so it no longer follows the arm once in flight.
