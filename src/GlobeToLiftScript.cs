@@ -27,10 +27,10 @@ public class GlobeToLiftScript : MonoBehaviour
     
     private void OnMouseDown()
     {
-        if (!sceneController.isPopupSet())
+        if (!sceneController.isPopupSet() && GetComponent<iTween>() == null)
         {
             // Dragging is refused while a popup is open, so the globe cannot move behind a
-            // close-up.
+            // close-up, and while the globe is still falling.
             dragenabl = true;
             initPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             startPos = initPos;
