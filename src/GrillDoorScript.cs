@@ -93,7 +93,7 @@ public class GrillDoorScript : MonoBehaviour
 
 	private void OnMouseDrag()
 	{
-		if (dragenabl)
+		if (dragenabl && !sceneController.isPopupSet())
 		{
 			finalPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			Vector2 rtpos = finalPos - initPos;
@@ -118,7 +118,7 @@ public class GrillDoorScript : MonoBehaviour
 
 	private void OnMouseUp()
 	{
-		if (dragenabl)
+		if (dragenabl && !sceneController.isPopupSet())
 		{
 			// The gate waits 2 seconds, then falls to 0.3 over 6 seconds, giving time to place
 			// planks.
