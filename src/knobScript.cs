@@ -14,6 +14,7 @@ public class knobScript : MonoBehaviour
 		sceneController = Camera.main.GetComponent<SceneController>();
 		woodenBoxScript = sceneController.getGameObject("WoodenBox").GetComponent<WoodenBoxScript>();
 		spriteResolver = sceneController.getSpriteResolver();
+		finalPos = transform.position;
 	}
 
 	void OnMouseDown() {
@@ -32,8 +33,8 @@ public class knobScript : MonoBehaviour
 	}
 
 	void OnMouseUp() {
-		// finalPos is set only while dragging, so a tap without a drag reuses the last drag's
-		// point; zero change counts as down.
+		// finalPos is set only while dragging (at start, to the knob's place), so a tap without a
+		// drag reuses the last drag's point; zero change counts as down.
 		Vector2 differ = finalPos - initPos;
 		string dragDir = "down";
 		if (differ.y > 0) {
