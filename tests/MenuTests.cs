@@ -34,7 +34,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J7_SettingsSwitchSoundAndMusicReplayLevelSelectAndClose() {
+	public void SettingsSwitchSoundAndMusicReplayLevelSelectAndClose() {
 		Play.Start();
 		Host.RegisterScene("Scene1", () => { Layouts.MainCamera(); Room.Add("Box", 1, -1, true); });
 		Host.Tap("PlayButton");
@@ -93,7 +93,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J7_MailUsAsksForTheMailApp() {
+	public void MailUsAsksForTheMailApp() {
 		Room.Enter(1, () => { });
 		Host.Tap("QuestionBtn");
 		Host.Tap("MailUs");
@@ -102,7 +102,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J8_HintShowsTheRoomsHintAfterAFullScreenAdFromRoom11() {
+	public void HintShowsTheRoomsHintAfterAFullScreenAdFromRoom11() {
 		Room.Enter(11, () => { });
 		Host.Tap("QuestionBtn");
 		Assert.False(Shown("Hint0011"));
@@ -116,7 +116,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J9_WalkthroughOfRooms1To10OpensAfterTheFullScreenAdTheirHintsWithout() {
+	public void WalkthroughOfRooms1To10OpensAfterTheFullScreenAdTheirHintsWithout() {
 		Room.Enter(10, () => { });
 		Host.Tap("QuestionBtn");
 		Host.Tap("HintBtn");
@@ -127,7 +127,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J9_WalkthroughFromRoom11AsksAVideoThenSpendsACredit() {
+	public void WalkthroughFromRoom11AsksAVideoThenSpendsACredit() {
 		Room.Enter(11, () => { });
 		string video = Video + "CQfWtf43d3Q";
 		Host.Tap("QuestionBtn");
@@ -160,7 +160,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J10_WalkthroughPacksGoToTheStoreAndOnlyAPaidOneRaisesTheBalance() {
+	public void WalkthroughPacksGoToTheStoreAndOnlyAPaidOneRaisesTheBalance() {
 		Room.Enter(11, () => { });
 		Host.Tap("QuestionBtn");
 		Host.Tap("BuyBtn");
@@ -184,7 +184,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J10_NoAdsBoughtTurnsTheBannerAndFullScreenAdsOffForGood() {
+	public void NoAdsBoughtTurnsTheBannerAndFullScreenAdsOffForGood() {
 		string dir = Directory.CreateTempSubdirectory().FullName;
 		Enter(dir, 11);
 		Assert.True(Chartboost.bannerShown);
@@ -214,7 +214,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J11_LikeAndShareGiveTheirRewardOnlyWhenDoneAndOnce() {
+	public void LikeAndShareGiveTheirRewardOnlyWhenDoneAndOnce() {
 		string dir = Directory.CreateTempSubdirectory().FullName;
 		Enter(dir, 11);
 		Host.Tap("QuestionBtn");
@@ -249,7 +249,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J12_RateUsBoardOpensTheStoreAndStaysGoneAfterARestart() {
+	public void RateUsBoardOpensTheStoreAndStaysGoneAfterARestart() {
 		string dir = Directory.CreateTempSubdirectory().FullName;
 		File.WriteAllText(Path.Combine(dir, "inventory.dat"), "{\"langSelVr\":0}");
 		Play.Start(dir);
@@ -261,7 +261,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J13_EscapeShowsTheGamesPanelOverAStillScene() {
+	public void EscapeShowsTheGamesPanelOverAStillScene() {
 		Room.Enter(2, () => Room.Add("Box", 1, -1, true));
 		Host.HoldKey(KeyCode.Escape, true);
 		Host.Step(2);
@@ -277,7 +277,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J5_GemPanelShowsTheCollectedGems() {
+	public void GemPanelShowsTheCollectedGems() {
 		Room.Enter(11, () => Room.Add("Gem0011", 1, -1, true).AddComponent<GemCollectScript>());
 		Host.Tap("Gem0011");
 		Host.Tap("GemIcon");

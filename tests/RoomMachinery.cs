@@ -8,7 +8,7 @@ public class RoomMachinery {
 	}
 
 	[Fact]
-	public void J4_ItemsAndPopups() {
+	public void ItemsAndPopups() {
 		SceneController scene = Room.Enter(1, () => {
 			Rooms1To5.R1();
 			Room.Add("Rod", -1.7f, 0.5f, true).AddComponent<S4Rod>();
@@ -50,7 +50,7 @@ public class RoomMachinery {
 	}
 
 	[Fact]
-	public void J5_GemIsCollectedAndKept() {
+	public void GemIsCollectedAndKept() {
 		Room.Enter(1, () => {
 			Rooms1To5.R1();
 			Room.Add("Gem001", -1.7f, 0.5f, true).AddComponent<GemCollectScript>();
@@ -76,7 +76,7 @@ public class RoomMachinery {
 	}
 
 	[Fact]
-	public void J6_ExitDoorZoomsAndLoadsTheNextRoom() {
+	public void ExitDoorZoomsAndLoadsTheNextRoom() {
 		System.Action door = () => Rooms1To5.Door("DoorOpened");
 		Room.Enter(29, door);
 		Host.RegisterScene("Scene30", () => { Layouts.MainCamera(); door(); });

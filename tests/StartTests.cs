@@ -28,7 +28,7 @@ public class StartTests {
 	[InlineData("{\"completedLevel\":\"Level3\",", "Level0", false)]
 	[InlineData("{\"completedLevel\":\"Level3\",\"langSelVr\":1}", "Level3", true)]
 	[InlineData("{\"completedLevel\":\"Level3\",\"langSelVr\":1,\"rateUsSet\":true}", "Level3", false)]
-	public void J1_StartReadsTheSaveAndComesUpHome(string save, string completed, bool rateUs) {
+	public void StartReadsTheSaveAndComesUpHome(string save, string completed, bool rateUs) {
 		Play.Start(Saved(save));
 		Assert.Equal("HomeScene", Application.loadedLevelName);
 		Assert.True(Host.Find("PlayButton").GetComponent<BoxCollider2D>().enabled);
@@ -39,7 +39,7 @@ public class StartTests {
 	}
 
 	[Fact]
-	public void J2_FirstPlayAsksTheLanguageOnce() {
+	public void FirstPlayAsksTheLanguageOnce() {
 		string dir = Saved(null);
 		Play.Start(dir);
 		PlayTap();
@@ -68,7 +68,7 @@ public class StartTests {
 	}
 
 	[Fact]
-	public void J3_LevelSelectLocksPagesAndLoads() {
+	public void LevelSelectLocksPagesAndLoads() {
 		string gems = string.Join(",", Enumerable.Range(0, 32).Select(i => i == 1 ? "true" : "false"));
 		Play.Start(Saved("{\"completedLevel\":\"Level2\",\"langSelVr\":0,\"rateUsSet\":true,\"gemActArray\":[" + gems + "]}"));
 		PlayTap();
@@ -103,7 +103,7 @@ public class StartTests {
 	}
 
 	[Fact]
-	public void J14_ProgressSurvivesARestart() {
+	public void ProgressSurvivesARestart() {
 		string dir = Saved("{\"completedLevel\":\"Level10\",\"langSelVr\":1}");
 		Play.Start(dir);
 		PlayTap();
