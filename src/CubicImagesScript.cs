@@ -229,7 +229,7 @@ public class CubicImagesScript : MonoBehaviour
 
 		// Hides every tile in the last row or the last column.
 		for(int i = 0 ; i < cubicImagesArr.Count ; i++){
-			if(i/4 == 3 || i % 4 == 3){
+			if(i/cubicsSize == 3 || i % cubicsSize == 3){
 				((GameObject)cubicImagesArr[i]).SetActive(false);
 			}
 		}
