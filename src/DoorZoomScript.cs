@@ -89,10 +89,10 @@ public class DoorZoomScript : MonoBehaviour
     /// </summary>
     private bool checkTouch(Vector2 pos, GameObject obj)
     {
-        Vector3 vector = Camera.main.ScreenToWorldPoint(pos);
-        Vector2 point = new Vector2(vector.x, vector.y);
-        Collider2D collider2D = Physics2D.OverlapPoint(point);
-        if ((bool)collider2D && collider2D.transform.gameObject == obj)
+        Vector3 worldPos = Camera.main.ScreenToWorldPoint(pos);
+        Vector2 point = new Vector2(worldPos.x, worldPos.y);
+        Collider2D hitCollider = Physics2D.OverlapPoint(point);
+        if (hitCollider && hitCollider.transform.gameObject == obj)
         {
             return true;
         }
