@@ -48,12 +48,12 @@ public class GemBoxScript : MonoBehaviour {
 	/// </summary>
 	public void checkGem(GameObject obj, string dragDirection){
 		GameController.controller.playSound("Move");
-		int num=System.Array.IndexOf(gemArr, obj);
+		int gemIndx=System.Array.IndexOf(gemArr, obj);
 		float move=-0.67f;
-		gemDirArr[num]=0;
+		gemDirArr[gemIndx]=0;
 		if(dragDirection=="up"){
 			move=-0.21f;
-			gemDirArr[num]=1;
+			gemDirArr[gemIndx]=1;
 		}	
 	
 		// The y value is absolute, so a gem snaps to height -0.21 when up or -0.67 when down, and
