@@ -107,7 +107,7 @@ void FadeOutAll ()
     {
     // Applies the current alphaColorValue to every renderer and restarts the fade timer, so
     // releasing the ball makes the next hold fade in from 0.1 again.
-    for (int i = 0; i < 8; i++) 
+    for (int i = 0; i < fadeObj.Length; i++) 
         {
         alphaColor = fadeObj [i].color;
         alphaColor.a = alphaColorValue;
@@ -172,7 +172,7 @@ void Update ()
                             percentage = currentLerpTime / lerpTime;
                             alphaColorValue = Mathf.Lerp (0.1f, 1f, percentage);
 
-                            for (int i = 0; i < 8; i++)
+                            for (int i = 0; i < fadeObj.Length; i++)
 			                    {
 			                    alphaColor = fadeObj [i].color;
 			                    alphaColor.a = alphaColorValue;
