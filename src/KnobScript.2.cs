@@ -74,16 +74,16 @@ public class KnobScript : MonoBehaviour
 	/// <param name="pos">Position.</param>
 	bool checkValidDrag (Vector2 pos)
 	{
-		bool value = false;
+		bool valid = false;
 
 		// A position is valid if any of the knob's path colliders contains it; all colliders are
 		// checked without stopping early.
 		foreach (BoxCollider2D colldr in colldrArr) {
 			if (colldr.OverlapPoint (pos)) {
-				value = true;
+				valid = true;
 			}
 		}
 
-		return value;
+		return valid;
 	}
 }
