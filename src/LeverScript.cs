@@ -10,7 +10,7 @@ public class LeverScript : MonoBehaviour {
 	
 	private Transform pivot;
 	private GameObject wheel;
-	private GameObject lock4;
+	private GameObject lock5;
 	private GameObject doorZoom;
 	private GameObject doorClosed;
 	private GameObject lever;
@@ -27,7 +27,7 @@ public class LeverScript : MonoBehaviour {
 		sceneController = Camera.main.GetComponent<SceneController>();
 		spriteResolver = sceneController.getSpriteResolver();
 		wheel = sceneController.getGameObject("S2Wheel");
-		lock4 = sceneController.getGameObject("S2Lock5");
+		lock5 = sceneController.getGameObject("S2Lock5");
 		doorZoom = sceneController.getGameObject("S2BgForDoor");
 		doorClosed = sceneController.getGameObject("S2DoorClosed");
 		doorOpened = sceneController.getGameObject("DoorOpened");
@@ -39,7 +39,7 @@ public class LeverScript : MonoBehaviour {
 		pivot = transform;
 		lever = gameObject;
 		v3Pivot = Camera.main.WorldToScreenPoint(pivot.position);
-		lockInitPos = lock4.transform.position.x;
+		lockInitPos = lock5.transform.position.x;
 		// Right-hand travel limit in world units; the lock only moves strictly between its start x
 		// and this value.
 		lockFinPos = spriteResolver.convertWidth(0.843f);
@@ -72,9 +72,9 @@ public class LeverScript : MonoBehaviour {
 			initAngle = pivot.eulerAngles.z;
 			// A zero step moves nothing and plays no sound.
 			if(angleDiff != 0){
-				if(lock4.transform.position.x + val > lockInitPos){
-					if(lock4.transform.position.x + val < lockFinPos){
-						lock4.transform.position = new Vector2(lock4.transform.position.x + val, lock4.transform.position.y);
+				if(lock5.transform.position.x + val > lockInitPos){
+					if(lock5.transform.position.x + val < lockFinPos){
+						lock5.transform.position = new Vector2(lock5.transform.position.x + val, lock5.transform.position.y);
 						GameController.controller.playSound("LockMoving");
 					}
 				}
@@ -84,7 +84,7 @@ public class LeverScript : MonoBehaviour {
 			
 			// Trigger point 0.8 lies inside the 0.843 limit, so the lock can reach it; dragEnable
 			// then blocks any repeat call.
-			if(lock4.transform.position.x >= spriteResolver.convertWidth(0.8f)){
+			if(lock5.transform.position.x >= spriteResolver.convertWidth(0.8f)){
 				showDoorOpen();
 			}
 		}

@@ -18,19 +18,19 @@ public class Lock2Script : MonoBehaviour {
 	private float angle;
 	private Vector2 v3Pivot;
 	
-	private GameObject lock5;
+	private GameObject lock4;
 	// Use this for initialization
 	void Start () {
 		sceneController = Camera.main.GetComponent<SceneController>();
 		spriteResolver = sceneController.getSpriteResolver();
-		lock5 = sceneController.getGameObject("S2Lock4");
+		lock4 = sceneController.getGameObject("S2Lock4");
 		lock2 = sceneController.getGameObject("S2Lock2");
 		
 		angle = initAngle;
 		lock2z = lock2.transform.eulerAngles.z;
 		pivot = transform;
 		v3Pivot = Camera.main.WorldToScreenPoint(pivot.position);
-		lockPos = lock5.transform.position.y;
+		lockPos = lock4.transform.position.y;
 		
 	}
 	
@@ -52,7 +52,7 @@ public class Lock2Script : MonoBehaviour {
 		// Uses the previous angle, so the lock lags one step; e.g. angle 150 lifts it 20 *
 		// convertHeight(0.01).
 		float val = (angle -  initAngle) * spriteResolver.convertHeight(0.01f);
-		lock5.transform.position =  new Vector2(lock5.transform.position.x, lockPos + val);
+		lock4.transform.position =  new Vector2(lock4.transform.position.x, lockPos + val);
 		angle = angle2;
 		}
 		Debug.Log(angle);
@@ -76,6 +76,6 @@ public class Lock2Script : MonoBehaviour {
 		pivot.eulerAngles =  new Vector3(0,0, lock2z);
 		angle = initAngle;
 		float val = (angle -  initAngle) * spriteResolver.convertHeight(0.01f);
-		lock5.transform.position =  new Vector2(lock5.transform.position.x, lockPos + val);
+		lock4.transform.position =  new Vector2(lock4.transform.position.x, lockPos + val);
 	}
 }
