@@ -25,7 +25,7 @@ public class MaskBrickScript : MonoBehaviour
 		invScript = sceneController.getInventoryScript();
 
 		for(int i = 0 ; i < bricksArr.Length ; i++){
-			bricksArr[i] = sceneController.getGameObject("Brick" + (i + 16)) as GameObject;
+			bricksArr[i] = sceneController.getGameObject("Brick" + (i + 16));
 			brickSprtsArr[i] = bricksArr[i].GetComponent<SpriteRenderer>();
 			// Bricks 1, 4 and 7 start hidden. The wall is solved when every brick sprite is
 			// disabled.
