@@ -73,8 +73,7 @@ public class LevelsScript : MonoBehaviour {
 								} else if (i < levelLockArr.Length) {
 										Vector2 vect2 = new Vector2 (levelArr [i].transform.position.x, 
 				                             levelLockArr [0].transform.position.y);
-										Quaternion quaternion = Quaternion.Euler (0, 0, 0);
-										levelLockArr [i] = Instantiate (levelLockArr [0], vect2, quaternion) as GameObject;
+										levelLockArr [i] = Instantiate (levelLockArr [0], vect2, Quaternion.Euler (0, 0, 0)) as GameObject;
 										levelLockArr [i].transform.parent = gameObject.transform;
 								}
 
