@@ -34,7 +34,7 @@ public class KnobPuzzleScript : MonoBehaviour
 		for (int i = 0; i < knobArr.Length; i++) {
 			knobArr [i] = sceneController.getGameObject ("S23Knobe" + (i + 1));
 		}
-		for (int p = 0; p < 14; p++) {
+		for (int p = 0; p < pathColldrArr.Length; p++) {
 			pathColldrArr [p] = sceneController.getGameObject ("Path" + (p + 1)).GetComponent<BoxCollider2D> ();
 		}
 		s23BoxClosed = sceneController.getGameObject ("S23BoxClosed");

@@ -175,7 +175,7 @@ public class PotLevelManager : MonoBehaviour {
 		m_brokenWall[5] = m_sceneController.getGameObject("WallBroken6");
 		m_brokenWall[6] = m_sceneController.getGameObject("WallBroken7");
 
-		for ( int i = 0; i < 7; i ++ )
+		for ( int i = 0; i < m_brokenWall.Length; i ++ )
 		{
 			m_brokenWallList.Add(m_brokenWall[i].transform);
 		}
@@ -184,7 +184,7 @@ public class PotLevelManager : MonoBehaviour {
 	}
 	private void SetBrokenWall(bool isEnable)
 	{
-		for( int i = 0; i < 7; i ++ )
+		for( int i = 0; i < m_brokenWall.Length; i ++ )
 		{
 			m_brokenWall[i].SetActive(isEnable);
 		}
