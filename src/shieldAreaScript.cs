@@ -42,9 +42,9 @@ public class shieldAreaScript : MonoBehaviour
         invScript.addInvObject(s19SwordInv);
         invScript.addInvObject(s19Sword1Inv);
         // The placed swords and the open-door sprite stay hidden until they are earned.
-        doorOpened.SetActive(value: false);
-        S19Sword1.SetActive(value: false);
-        S19Sword2.SetActive(value: false);
+        doorOpened.SetActive(false);
+        S19Sword1.SetActive(false);
+        S19Sword2.SetActive(false);
     }
 
     private void OnMouseDown()
@@ -55,7 +55,7 @@ public class shieldAreaScript : MonoBehaviour
             if (invScript.GetSelectedInv() != null && invScript.GetSelectedInv().name == "S19SwordInv")
             {
                 invScript.RemoveFromInventory(invScript.GetSelectedInv());
-                S19Sword1.SetActive(value: true);
+                S19Sword1.SetActive(true);
                 // The door opens only when the other sword is already shown, so the swords can be
                 // placed in either order.
                 if (S19Sword2.activeSelf)
@@ -67,7 +67,7 @@ public class shieldAreaScript : MonoBehaviour
             if (invScript.GetSelectedInv() != null && invScript.GetSelectedInv().name == "S19Sword1Inv")
             {
                 invScript.RemoveFromInventory(invScript.GetSelectedInv());
-                S19Sword2.SetActive(value: true);
+                S19Sword2.SetActive(true);
                 if (S19Sword1.activeSelf)
                 {
                     openDoor();
@@ -80,8 +80,8 @@ public class shieldAreaScript : MonoBehaviour
     {
         // Both halves slide apart by convertWidth(0.5f) over 4 s, and each calls openDoorComplete
         // when it finishes. The level is marked complete as soon as the slide starts.
-        iTween.MoveTo(s19Door1, iTween.Hash("x", s19Door1.transform.position.x - spriteResolver.convertWidth(0.5f), "y", s19Door1.transform.position.y, "easeType", "easeOutCubic", "time", 4f, "oncomplete", "openDoorComplete", "oncompletetarget", base.gameObject));
-        iTween.MoveTo(s19Door2, iTween.Hash("x", s19Door2.transform.position.x + spriteResolver.convertWidth(0.5f), "y", s19Door1.transform.position.y, "easeType", "easeOutCubic", "time", 4f, "oncomplete", "openDoorComplete", "oncompletetarget", base.gameObject));
+        iTween.MoveTo(s19Door1, iTween.Hash("x", s19Door1.transform.position.x - spriteResolver.convertWidth(0.5f), "y", s19Door1.transform.position.y, "easeType", "easeOutCubic", "time", 4f, "oncomplete", "openDoorComplete", "oncompletetarget", gameObject));
+        iTween.MoveTo(s19Door2, iTween.Hash("x", s19Door2.transform.position.x + spriteResolver.convertWidth(0.5f), "y", s19Door1.transform.position.y, "easeType", "easeOutCubic", "time", 4f, "oncomplete", "openDoorComplete", "oncompletetarget", gameObject));
         sceneController.setLevelComplete();
     }
 
@@ -91,8 +91,8 @@ public class shieldAreaScript : MonoBehaviour
         doorvr++;
         if (doorvr == 2)
         {
-            doorOpened.SetActive(value: true);
-            base.gameObject.SetActive(value: false);
+            doorOpened.SetActive(true);
+            gameObject.SetActive(false);
         }
     }
 }
