@@ -180,7 +180,7 @@ public class SculpturesScript : MonoBehaviour
     {
         // This blocks any further setFrame input once the sword is made.
         swordComplete = true;
-        s19SwordZoomed.SetActive(value: true);
+        s19SwordZoomed.SetActive(true);
         invScript.AddToInventory(s19Sword1Inv, s19SwordZoomed);
     }
 
@@ -220,7 +220,7 @@ public class SculpturesScript : MonoBehaviour
         Vector2 point = new Vector2(vector.x, vector.y);
         // A zero direction returns the collider under the point.
         RaycastHit2D raycastHit2D = Physics2D.Raycast(point, Vector2.zero);
-        if ((bool)raycastHit2D)
+        if (raycastHit2D)
         {
             return raycastHit2D.transform.gameObject;
         }
