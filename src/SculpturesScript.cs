@@ -107,10 +107,10 @@ public class SculpturesScript : MonoBehaviour
         GameController.controller.playSound("ButtonClick");
         // Names end in a one-digit frame number, so "Body2" becomes "Body". Only pieces of the
         // same kind swap. Any other pair just clears the selection.
-        string name = obj1.name.Remove(obj1.name.Length - 1);
-        string name2 = obj2.name.Remove(obj2.name.Length - 1);
-        print("name1: " + name + " name2: " + name2);
-        if (name == name2)
+        string kind1 = obj1.name.Remove(obj1.name.Length - 1);
+        string kind2 = obj2.name.Remove(obj2.name.Length - 1);
+        print("name1: " + kind1 + " name2: " + kind2);
+        if (kind1 == kind2)
         {
             print(" Equal ");
             Vector2 position = obj1.transform.position;
@@ -122,9 +122,9 @@ public class SculpturesScript : MonoBehaviour
             int idx2 = sculpturePartsArr.IndexOf(obj1);
             sculpturePartsArr[idx2] = obj2;
             sculpturePartsArr[idx] = obj1;
-            GameObject value = sculptureGlowArr[idx2];
+            GameObject glow = sculptureGlowArr[idx2];
             sculptureGlowArr[idx2] = sculptureGlowArr[idx];
-            sculptureGlowArr[idx] = value;
+            sculptureGlowArr[idx] = glow;
             sculptureGlowArr[idx2].transform.position = obj2.transform.position;
             sculptureGlowArr[idx].transform.position = obj1.transform.position;
             checkGameComplete();
@@ -142,35 +142,35 @@ public class SculpturesScript : MonoBehaviour
     /// </summary>
     private void checkGameComplete()
     {
-        bool number = true;
-        int num = 0;
+        bool allMatch = true;
+        int posInGroup = 0;
         string frnum = string.Empty;
         foreach (GameObject sculpturePart in sculpturePartsArr)
         {
             // Since swaps never change a slot's kind, every seventh slot is always a Head.
-            if (num % 7 != 0)
+            if (posInGroup % 7 != 0)
             {
                 string name = sculpturePart.name;
-                string text = name.Remove(name.Length - 1);
-                if (!(text == "Body" || text == "Rightleg" || text == "Cloth") && (!(text == "Leftleg") || !(frnum != "1")) && !(frnum == name.Substring(name.Length - 1)))
+                string kind = name.Remove(name.Length - 1);
+                if (!(kind == "Body" || kind == "Rightleg" || kind == "Cloth") && (!(kind == "Leftleg") || !(frnum != "1")) && !(frnum == name.Substring(name.Length - 1)))
                 {
                     print("frmStng: " + frnum + " : " + name);
-                    number = false;
+                    allMatch = false;
                     break;
                 }
 
-                num++;
+                posInGroup++;
             }
             else
             {
                 frnum = sculpturePart.name.Substring(sculpturePart.name.Length - 1);
                 print(frnum);
-                num = 1;
+                posInGroup = 1;
             }
         }
 
-        print(number);
-        if (number)
+        print(allMatch);
+        if (allMatch)
         {
             showSword();
         }
@@ -186,43 +186,43 @@ public class SculpturesScript : MonoBehaviour
 
     /// <summary>
     /// For each kind i, this shuffles its three pieces across frames at slots i, i + 7 and i + 14.
-    /// For example, i = 3, num = 2 and num2 = 0 swap slots 3 and 17. Random.Range excludes its int
-    /// max, so num2 falls in 0..num.
+    /// For example, i = 3, frameIdx = 2 and otherFrameIdx = 0 swap slots 3 and 17. Random.Range
+    /// excludes its int max, so otherFrameIdx falls in 0..frameIdx.
     /// </summary>
     private void shuffleArray(List<GameObject> ar)
     {
         for (int i = 0; i < 7; i++)
         {
-            for (int num = 2; num > 0; num--)
+            for (int frameIdx = 2; frameIdx > 0; frameIdx--)
             {
-                int num2 = Random.Range(0, num + 1);
-                int index = num2 + num2 * 6 + i;
-                int index2 = num + num * 6 + i;
-                Vector2 position = ar[index].transform.position;
-                Vector2 position2 = ar[index2].transform.position;
-                ar[index].transform.position = position2;
-                ar[index2].transform.position = position;
-                GameObject value = ar[index];
-                ar[index] = ar[index2];
-                ar[index2] = value;
-                GameObject value2 = sculptureGlowArr[index];
-                sculptureGlowArr[index] = sculptureGlowArr[index2];
-                sculptureGlowArr[index2] = value2;
-                sculptureGlowArr[index].transform.position = ar[index].transform.position;
-                sculptureGlowArr[index2].transform.position = ar[index2].transform.position;
+                int otherFrameIdx = Random.Range(0, frameIdx + 1);
+                int otherSlot = otherFrameIdx + otherFrameIdx * 6 + i;
+                int slot = frameIdx + frameIdx * 6 + i;
+                Vector2 otherPos = ar[otherSlot].transform.position;
+                Vector2 slotPos = ar[slot].transform.position;
+                ar[otherSlot].transform.position = slotPos;
+                ar[slot].transform.position = otherPos;
+                GameObject part = ar[otherSlot];
+                ar[otherSlot] = ar[slot];
+                ar[slot] = part;
+                GameObject glow = sculptureGlowArr[otherSlot];
+                sculptureGlowArr[otherSlot] = sculptureGlowArr[slot];
+                sculptureGlowArr[slot] = glow;
+                sculptureGlowArr[otherSlot].transform.position = ar[otherSlot].transform.position;
+                sculptureGlowArr[slot].transform.position = ar[slot].transform.position;
             }
         }
     }
 
     private GameObject getTouchObject(Vector2 pos)
     {
-        Vector3 vector = Camera.main.ScreenToWorldPoint(pos);
-        Vector2 point = new Vector2(vector.x, vector.y);
+        Vector3 worldPos = Camera.main.ScreenToWorldPoint(pos);
+        Vector2 point = new Vector2(worldPos.x, worldPos.y);
         // A zero direction returns the collider under the point.
-        RaycastHit2D raycastHit2D = Physics2D.Raycast(point, Vector2.zero);
-        if (raycastHit2D)
+        RaycastHit2D hit = Physics2D.Raycast(point, Vector2.zero);
+        if (hit)
         {
-            return raycastHit2D.transform.gameObject;
+            return hit.transform.gameObject;
         }
 
         return null;
