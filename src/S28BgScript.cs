@@ -43,13 +43,13 @@ public class S28BgScript : MonoBehaviour {
 			if (Input.GetMouseButtonDown(0)) {
 				GameObject obj= getTouchObject(Input.mousePosition);
 				print("obj: "+obj+" : "+System.Array.IndexOf(stoneArr,obj));
-				int num= System.Array.IndexOf(stoneArr,obj);
-				if(obj!=null && num>-1){
+				int stoneIndex= System.Array.IndexOf(stoneArr,obj);
+				if(obj!=null && stoneIndex>-1){
 					dragSet=false;
-					invScript.AddToInventory(stoneInvArr[num], obj);
+					invScript.AddToInventory(stoneInvArr[stoneIndex], obj);
 					// The slot is set to null so the stone can't be collected twice and
 					// checkStones skips it.
-					stoneArr[num]=null;
+					stoneArr[stoneIndex]=null;
 					dragSet=true;
 					stoneVr++;
 					// When the third stone is collected the mirror is no longer needed, so it is
