@@ -3,7 +3,7 @@ using UnityEngine;
 public class S18KeyScript : MonoBehaviour {
 	private SceneController sceneController;
 	private GameObject s18KeyZoomed;
-	private GameObject coin1Inv;
+	private GameObject keyInv;
 	private InventoryScript invScript;
 
 	void Start () {
@@ -11,7 +11,7 @@ public class S18KeyScript : MonoBehaviour {
 		invScript = sceneController.getInventoryScript ();
 		s18KeyZoomed = sceneController.getGameObject ("S18KeyZoomed");
 		// S18keyToInv is the name the door checks for.
-		coin1Inv = sceneController.getGameObject("S18keyToInv");
+		keyInv = sceneController.getGameObject("S18keyToInv");
 		s18KeyZoomed.SetActive(false);
 		// The key starts hidden and is shown elsewhere.
 		gameObject.SetActive (false);
@@ -22,6 +22,6 @@ public class S18KeyScript : MonoBehaviour {
 		// The key object hides once clicked, so it is added only once.
 		gameObject.SetActive(false);
 		s18KeyZoomed.SetActive(true);
-		invScript.AddToInventory (coin1Inv, s18KeyZoomed);
+		invScript.AddToInventory (keyInv, s18KeyZoomed);
 	}
 }
