@@ -217,11 +217,11 @@ public class S25PuzzleScript : MonoBehaviour {
 		{
 			// Relies on names of the form "Symbol<n>". Substring(6) strips that prefix, so
 			// "Symbol12" gives 12, which maps to index 11.
-			int objName = int.Parse(symbolArr[i].name.Substring(6));
+			int symbolNum = int.Parse(symbolArr[i].name.Substring(6));
 			
-			if(objName-1 != validArr[i])
+			if(symbolNum-1 != validArr[i])
 			{
-				print ("symbolArr: " +i + " : " + objName + " : " + validArr[i]);
+				print ("symbolArr: " +i + " : " + symbolNum + " : " + validArr[i]);
 				setCmplt = false;
 				break;
 			}
