@@ -63,7 +63,7 @@ public class S17SculptureScript : MonoBehaviour
 
 						// Tapping the already selected sculpture swaps it with itself and just
 						// clears the selection.
-						swapGem (obj);
+						swapSculpture (obj);
 					}
 
 				}
@@ -71,7 +71,7 @@ public class S17SculptureScript : MonoBehaviour
 		}
 	}
 
-	void swapGem (GameObject obj)
+	void swapSculpture (GameObject obj)
 	{
 
 		GameController.controller.playSound ("ButtonClick");
