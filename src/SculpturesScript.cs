@@ -152,7 +152,7 @@ public class SculpturesScript : MonoBehaviour
             {
                 string name = sculpturePart.name;
                 string kind = name.Remove(name.Length - 1);
-                if (!(kind == "Body" || kind == "Rightleg" || kind == "Cloth") && (!(kind == "Leftleg") || !(frnum != "1")) && !(frnum == name.Substring(name.Length - 1)))
+                if (!(kind == "Body" || kind == "Rightleg" || kind == "Cloth") && (kind != "Leftleg" || frnum == "1") && frnum != name.Substring(name.Length - 1))
                 {
                     print("frmStng: " + frnum + " : " + name);
                     allMatch = false;
